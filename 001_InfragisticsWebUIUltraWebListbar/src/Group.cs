@@ -264,7 +264,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 		{
 			get
 			{
-				return "Group_" + this.owner.GetIndexOf(this);
+				return "Group_" + this.owner.IndexOfGroup(this);
 			}
 		}
 		
@@ -472,8 +472,8 @@ namespace Infragistics.WebUI.UltraWebListbar
 		#region Initialization
 		internal void initialize()
 		{
-			items.owner = this;
-			items.initialize();
+			items.ownerGroup = this;
+			items.SetAll();
 		}
 		#endregion
 	}

@@ -110,7 +110,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 			List.Remove(group);
 		}
 
-		internal int GetIndexOf(Group group)
+		internal int IndexOfGroup(Group group)
 		{
 			return List.IndexOf(group);
 		}

@@ -29,7 +29,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 			cs1.Append(" ");
 			cs1.Append(this.newLine);
 			cs1.Append("<script Language=\"javascript\" src=\"");
-			cs1.Append(this.rp.JSPath + "\">");
+			cs1.Append(this.rp.jsFilePath + "\">");
 			cs1.Append("</script>\r\n");
 			return cs1.ToString(); 
 		
@@ -57,7 +57,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 		{
 			this.br();
 			if (this.rp.UltraWebListbar.EnableViewState == true)
-				this.iw("<input type=\"hidden\" name=\"" +this.LBarID + "_hidden\" value=\"" + this.rp.UltraWebListbar.SelectedGroup +  "," + this.rp.Groups[this.rp.SelectedGroup].Items.IndexOfItem(this.rp.SelectedItem) + "<%;\">");
+				this.iw("<input type=\"hidden\" name=\"" +this.LBarID + "_hidden\" value=\"" + this.rp.UltraWebListbar.SelectedGroup +  "," + (this.rp.Groups.Count > 0 ? this.rp.Groups[this.rp.SelectedGroup].Items.IndexOfItem(this.rp.SelectedItem) : -1) + "<%;\">");
 
 			string pstr = "position:";
 			if (this.rp.Position == "absolute")
@@ -126,7 +126,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 			
 			indent();
 			
-			System.Web.UI.WebControls.Unit height = this.rp.UltraWebListbar.Groups[this.rp.UltraWebListbar.SelectedGroup].GroupStyle.Height;
+			System.Web.UI.WebControls.Unit height = (this.rp.Groups.Count > 0) ? this.rp.UltraWebListbar.Groups[this.rp.UltraWebListbar.SelectedGroup].GroupStyle.Height : System.Web.UI.WebControls.Unit.Empty;
 			if (height == System.Web.UI.WebControls.Unit.Empty)
 				height = this.rp.UltraWebListbar.DefaultGroupStyle.Height;
 			iwl("<td height=\"" + height.ToString() + "\">");
@@ -531,7 +531,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 
 			this.iwl("<tr style='" + dstr + "' id=\"" + this.LBarID + "_" + pos + "_" + group.ID +"\"");
 
-			this.iwl(" onClick='javascript:iglbar_adjust(\"" + this.LBarID + "\"," + this.rp.Groups.IndexOfGroup(group) + "," + this.rp.Groups.Count + "," + this.postBackGroup + ")'>");
+			this.iwl(" onClick='javascript:iglbar_adjust(\"" + this.LBarID + "\"," + this.rp.Groups.IndexOfGroup(group) + "," + this.rp.Groups.Count + "," + this.postBackGroup.ToString().ToLower() + ")'>");
 
 			this.iwl("<td style=\"height:" + s.Height + ";width:100%\" id=\"" + this.LBarID + "_" + group.ID +"_" + pos + "\"");
 			
@@ -627,9 +627,9 @@ namespace Infragistics.WebUI.UltraWebListbar
 				target = this.LBarID + "_InnerFrame";
 			
 			iwl("<div class=" + ((s && itemstyle!=false)?sstr:defstr));
-			iwl(" onmouseover='javascript:iglbar_hoverImage(this," + itemstyle + ")'");
-			iwl(" onmouseout='javascript:iglbar_defImage(this," + itemstyle + ")'");
-			iwl(" onmousedown='javascript:iglbar_selImage(this," + itemstyle + "," + postBackItem.ToString().ToLower() + "),iglbar_navigate(this,\"" + EncodeAttribute(EncodeScriptString(item.TargetUrl))  + "\",\"" + EncodeAttribute(EncodeScriptString(target)) + "\"," + itemstyle.ToString().ToLower() + "," + this.postBackItem.ToString().ToLower() + ")'");
+			iwl(" onmouseover='javascript:iglbar_hoverImage(this," + itemstyle.ToString().ToLower() + ")'");
+			iwl(" onmouseout='javascript:iglbar_defImage(this," + itemstyle.ToString().ToLower() + ")'");
+			iwl(" onmousedown='javascript:iglbar_selImage(this," + itemstyle.ToString().ToLower() + "," + postBackItem.ToString().ToLower() + "),iglbar_navigate(this,\"" + EncodeAttribute(EncodeScriptString(item.TargetUrl))  + "\",\"" + EncodeAttribute(EncodeScriptString(target)) + "\"," + itemstyle.ToString().ToLower() + "," + this.postBackItem.ToString().ToLower() + ")'");
 			iwl(" align=\"" + item.Align + "\" id=\"" + this.LBarID + "_" + ind + "_" + item.ID + "\"");
 			
 			if (this.rp.UltraWebListbar.NoWrap)

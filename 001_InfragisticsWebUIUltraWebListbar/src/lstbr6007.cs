@@ -272,7 +272,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 		{
 			get 
 			{
-				return "Item_" + ownerCollection.IndexOf(this);
+				return "Item_" + ownerCollection.IndexOfItem(this);
 			}
 		}
 		#endregion
@@ -698,7 +698,7 @@ namespace Infragistics.WebUI.UltraWebListbar
         /// <param name="o"></param>
         /// <returns></returns>
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        internal int IndexOf(Item o)
+        internal int IndexOfItem(Item o)
         {
             return List.IndexOf(o);
         }
@@ -1214,7 +1214,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 				noWrap = value;
 			}
 		}
-		private string GetImageTextAlignString(ImageTextAlign e)
+		internal string GetImageTextAlignString(ImageTextAlign e)
 		{
 			string alignText = "middle";
             switch (this.ImageTextAlign)

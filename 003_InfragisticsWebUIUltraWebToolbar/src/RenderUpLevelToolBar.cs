@@ -40,7 +40,7 @@ namespace Infragistics.WebUI.UltraWebToolbar
 
 
 		// Method that creates stylesheet for Toolbar and all its items
-		internal string RenderStyleSheet() 
+		internal override string RenderStyleSheet() 
 		{
 			// Get StringBuilder
 			StringBuilder sb = new StringBuilder();

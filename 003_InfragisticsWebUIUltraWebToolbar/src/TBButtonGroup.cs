@@ -188,7 +188,7 @@ namespace Infragistics.WebUI.UltraWebToolbar
             }
         }
 
-        internal override string __n4e07408562bedb8b60ce05c1(string c)
+        internal override string GetDefaultStyleCss(string c)
         {
             return (this.HasDefaultStyle && (!(this.DefaultStyle.CssClass != null && this.DefaultStyle.CssClass.Length > 0))) ? RendererBase.writeStyles(this.DefaultStyle, c) : "";
         }
@@ -198,7 +198,7 @@ namespace Infragistics.WebUI.UltraWebToolbar
             return (this.HasSelectedStyle && (!(this.SelectedStyle.CssClass != null && this.SelectedStyle.CssClass.Length > 0))) ? RendererBase.writeStyles(this.SelectedStyle, c) : "";
         }
 
-        internal override string __nef2d127de37b942baad06145(string a)
+        internal override string GetHoverStyleCss(string a)
         {
             return this.HasHoverStyle && (!(this.HoverStyle.CssClass != null && this.HoverStyle.CssClass.Length > 0)) ? RendererBase.writeStyles(this.HoverStyle, a) : "";
         }

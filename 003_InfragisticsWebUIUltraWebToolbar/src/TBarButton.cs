@@ -359,7 +359,7 @@ namespace Infragistics.WebUI.UltraWebToolbar
         {
             return this.Image;
         }
-        internal override string __ndabd3aff769f07eb2965401e()
+        internal override string GetSelectedImage()
         {
             return this.SelectedImage;
         }
@@ -550,7 +550,7 @@ namespace Infragistics.WebUI.UltraWebToolbar
             return ((UltraWebToolbar)this.Parent).T();
         }
 
-        internal override string __n4e07408562bedb8b60ce05c1(string c)
+        internal override string GetDefaultStyleCss(string c)
         {
             return (this.HasDefaultStyle && (!(this.DefaultStyle.CssClass != null && this.DefaultStyle.CssClass.Length > 0))) ? RendererBase.writeStyles(this.DefaultStyle, c) : "";
         }
@@ -560,7 +560,7 @@ namespace Infragistics.WebUI.UltraWebToolbar
             return (this.HasSelectedStyle && (!(this.SelectedStyle.CssClass != null && this.SelectedStyle.CssClass.Length > 0))) ? RendererBase.writeStyles(this.SelectedStyle, c) : "";
         }
 
-        internal override string __nef2d127de37b942baad06145(string a)
+        internal override string GetHoverStyleCss(string a)
         {
             return this.HasHoverStyle && (!(this.HoverStyle.CssClass != null && this.HoverStyle.CssClass.Length > 0)) ? RendererBase.writeStyles(this.HoverStyle, a) : "";
         }
@@ -594,7 +594,7 @@ namespace Infragistics.WebUI.UltraWebToolbar
             cloned.Text = (this.Text is string ? string.Copy(this.Text) : null);
             cloned.Enabled = this.Enabled;
             cloned.ImageAlign = this.ImageAlign;
-            cloned.Selected = this.Selected;
+            cloned.selected = this.selected;
 
             return cloned;
         }

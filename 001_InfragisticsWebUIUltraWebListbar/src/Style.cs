@@ -166,6 +166,12 @@ namespace Infragistics.WebUI.UltraWebListbar
 		{
 			return (Margin)this.MemberwiseClone();
 		}
+
+		/// <summary>The set sides, "" when none is set.</summary>
+		public override string ToString()
+		{
+			return this.IsEmpty() ? "" : (this.top + " " + this.right + " " + this.bottom + " " + this.left).Trim();
+		}
 	}
 
 	/// <summary>

@@ -82,7 +82,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 			{
 				if ( node.TargetUrl == null || node.TargetUrl.Length == 0 )
 				{
-					if ( this.rp.AutoPostBack || this.rp.FireNodeClickedEvent )
+					if ( this.rp.AutoPostBack || this.rp.FireMenuItemClickedEvent )
 						strText += "onclick=\"javascript:igmenu_itemClick('" + this.rp.Name + "','" + this.rp.Name + this.getItemId( node ) + "');\"";
 				}
 			}

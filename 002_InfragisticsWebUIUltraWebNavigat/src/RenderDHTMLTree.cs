@@ -144,7 +144,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 				
 				strWriteLink = this.writeTreeNodeLink(node);
 				if (strWriteLink.Length > 0)
-					this.w("onclick=\"" + strWriteLink + ");\"");
+					this.w("onclick=\"" + strWriteLink + "\"");
 			}
 
 			if ( this.rp.Editable )
@@ -305,7 +305,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 	/// This class is the DHTML Classic Tree Rendering class.  It keeps much of the functionality from the 
 	/// Tree class but doesn't do any of the DHTML on the client.  It inherits off the Render DHTMLTree class.
 	/// </summary>
-	public class RenderDHTMLClassicTree : RenderDHTMLTree
+	public partial class RenderDHTMLClassicTree : RenderDHTMLTree
 	{
 
 		public RenderDHTMLClassicTree( RenderProps props ) : base( props )

@@ -573,6 +573,14 @@ namespace Infragistics.WebUI.UltraWebNavigator
 				this.Style = new Style();
 		}
 
+		// the selected node comes back as its path "_i_j"
+		[OnDeserialized]
+		private void ResolveSelectedNode(StreamingContext context)
+		{
+			if (this.selectedNodePath != null && !this.IsMenu())
+				this.selectedNode = (Node)NavigatorControl.FindLeaf(this.Nodes, this.selectedNodePath, "");
+		}
+
 		#region ISerializable Members
 
 		void ISerializable.GetObjectData(SerializationInfo info, StreamingContext context)

@@ -709,7 +709,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 					// column name
 					if (curLevel.ColumnName != null && curLevel.ColumnName.Trim().Length > 0 )
 					{
-						indexNode = xmlDoc.CreateElement("","Column","");
+						indexNode = xmlDoc.CreateElement("","ColumnName","");
 						indexNode.InnerText = curLevel.ColumnName;
 						levelNode.AppendChild(indexNode);
 					}
@@ -717,7 +717,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 					// relation name
 					if (curLevel.RelationName != null && curLevel.RelationName.Trim().Length > 0 )
 					{
-						indexNode = xmlDoc.CreateElement("","Relation","");
+						indexNode = xmlDoc.CreateElement("","RelationName","");
 						indexNode.InnerText = curLevel.RelationName;
 						levelNode.AppendChild(indexNode);
 					}

@@ -2,13 +2,15 @@ namespace Infragistics.WebUI.UltraWebNavigator
 {
 	public enum WebTreeTarget
 	{
+		Default = 0,
 		HierarchicalTree = 0,
 		ClassicTree = 1
 	};
 
 	public enum WebMenuTarget
 	{
-		HorizontalMenu,
+		Default = 0,
+		HorizontalMenu = 0,
 		VerticalMenu,
 		PopupMenu
 	};

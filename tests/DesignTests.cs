@@ -142,8 +142,8 @@ public class DesignTests
 			Assert.IsType<NotImplementedException>(e.InnerException);	// Mono's IsDirty, after the import
 		}
 		File.Delete(file);
-		Assert.Equal(1, menu.Styles.Count);
+		Assert.Single(menu.Styles);
 		Assert.Equal(System.Drawing.Color.Green.ToArgb(), menu.Styles.Lookup("Fancy").BackColor.ToArgb());
-		Assert.Equal(0, menu.Items.Count);
+		Assert.Empty(menu.Items);
 	}
 }

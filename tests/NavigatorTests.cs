@@ -9,7 +9,7 @@ public class NavigatorTests
 {
 	class TestTree : UltraWebTree
 	{
-		public void Init() { this.OnInit(EventArgs.Empty); }
+		public void RunInit() { this.OnInit(EventArgs.Empty); }
 	}
 
 	static void Fill(Nodes nodes)
@@ -278,7 +278,7 @@ public class NavigatorTests
 		TestTree tree = new TestTree();
 		tree.ID = "F";
 		tree.FileUrl = file;
-		tree.Init();
+		tree.RunInit();
 		AssertSameTree(rp, tree.RenderProps);
 		Assert.Contains(">Leek</span>", Render(tree));
 		File.Delete(file);

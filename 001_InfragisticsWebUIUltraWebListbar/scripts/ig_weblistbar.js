@@ -1,5 +1,5 @@
 // UltraWebListbar client script: the functions the listbar's renderer (RenderDHTMLBar) emits.
-var iglbar_props = {};
+var iglbar_props = window.iglbar_props || {};	// kept when a second listbar includes this file again
 
 // Stores value under key for an element id (or for the listbar id: SelectedGroup, SelectedItem).
 function iglbar_register(key, id, value) {

@@ -1,6 +1,6 @@
 // UltraWebMenu client script: the functions the menu renderer (RenderDHTMLMenu) emits.
 // An item is "{Name}_i_j"; its submenu is the table "{Name}_i_jM".
-var igmenu_open = [];
+var igmenu_open = window.igmenu_open || [];	// kept when a second menu includes this file again
 var igmenu_timer = null;
 
 // "{Name}_i_j" -> "{Name}"

@@ -1,7 +1,7 @@
 // UltraWebTree client script: the functions the tree renderers (RenderDHTMLTree, RenderDHTMLClassicTree) emit.
 // A node is the span "{Name}_i_j" (igtxt="1"), its plus/minus "{Name}_i_j_x", its children's block "{Name}_i_j_c",
 // all inside the div "T_{Name}".
-var igtree_selected = {};
+var igtree_selected = window.igtree_selected || {};	// kept when a second tree includes this file again
 var igtree_editing = null;
 
 function igtree_getElementById(id) {

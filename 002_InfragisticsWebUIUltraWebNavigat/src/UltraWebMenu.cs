@@ -28,17 +28,14 @@ namespace Infragistics.WebUI.UltraWebNavigator
 	[Designer(typeof(UltraTreeDesigner))]
 	[ParseChildren(true), PersistChildren(false)]
 	[ToolboxData("<{0}:UltraWebMenu runat=server></{0}:UltraWebMenu>")]
-	public class UltraWebMenu : WebControl, IPostBackEventHandler
+	public class UltraWebMenu : NavigatorControl
 	{
-		private RenderProps renderProps;
 		private WebMenuTarget webMenuTarget = WebMenuTarget.HorizontalMenu;
-		private string cursor;
 
 		public event MenuItemClickedEventHandler MenuItemClicked;
 
-		public UltraWebMenu()
+		public UltraWebMenu() : base(ComponentTarget.HorizontalMenu)
 		{
-			this.renderProps = NavigatorControl.CreateRenderProps(ComponentTarget.HorizontalMenu);
 			this.renderProps.Items = new Items();
 		}
 
@@ -54,18 +51,6 @@ namespace Infragistics.WebUI.UltraWebNavigator
 			get { return this.renderProps.Items; }
 		}
 
-		[PersistenceMode(PersistenceMode.InnerProperty), DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
-		public Styles Styles
-		{
-			get { return this.renderProps.Styles; }
-		}
-
-		[PersistenceMode(PersistenceMode.InnerProperty), DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
-		public Levels Levels
-		{
-			get { return this.renderProps.Levels; }
-		}
-
 		[DefaultValue(WebMenuTarget.HorizontalMenu)]
 		public WebMenuTarget WebMenuTarget
 		{
@@ -76,13 +61,6 @@ namespace Infragistics.WebUI.UltraWebNavigator
 				this.renderProps.ProjectProps.componentTarget = (value == WebMenuTarget.VerticalMenu) ? ComponentTarget.VerticalMenu
 					: (value == WebMenuTarget.PopupMenu) ? ComponentTarget.PopupMenu : ComponentTarget.HorizontalMenu;
 			}
-		}
-
-		[DefaultValue(null)]
-		public string Cursor
-		{
-			get { return this.cursor; }
-			set { this.cursor = value; }
 		}
 
 		public string DefaultIslandClass
@@ -97,44 +75,16 @@ namespace Infragistics.WebUI.UltraWebNavigator
 			set { this.renderProps.DefaultItemClass = value; }
 		}
 
-		public string HoverClass
+		internal override NavRendererBase CreateRenderer()
 		{
-			get { return this.renderProps.HoverClass; }
-			set { this.renderProps.HoverClass = value; }
-		}
-
-		public string ImageDirectory
-		{
-			get { return this.renderProps.ImageDirectory; }
-			set { this.renderProps.ImageDirectory = value; }
-		}
-
-		public string ExpandImage
-		{
-			get { return this.renderProps.ExpandImage; }
-			set { this.renderProps.ExpandImage = value; }
-		}
-
-		protected override void OnPreRender(EventArgs e)
-		{
-			base.OnPreRender(e);
-			if (this.Page != null && this.MenuItemClicked != null)
-				this.Page.ClientScript.GetPostBackEventReference(this, "");
-		}
-
-		protected override void Render(HtmlTextWriter output)
-		{
-			NavigatorControl.Prepare(this, this.renderProps, this.cursor);
 			this.renderProps.FireMenuItemClickedEvent = this.MenuItemClicked != null;
-			RenderDHTMLMenu renderer = new RenderDHTMLMenu(this.renderProps);
-			renderer.Render(output);
-			output.Write(renderer.RenderStyleClasses());
+			return new RenderDHTMLMenu(this.renderProps);
 		}
 
 		/// <summary>"{Name}_i_j", posted by igmenu_itemClick: raises MenuItemClicked with that item.</summary>
-		public void RaisePostBackEvent(string eventArgument)
+		public override void RaisePostBackEvent(string eventArgument)
 		{
-			Item item = (Item)NavigatorControl.FindLeaf(this.Items, eventArgument, this.ClientID);
+			Item item = (Item)FindLeaf(this.Items, eventArgument, this.ClientID);
 			if (item != null && this.MenuItemClicked != null)
 				this.MenuItemClicked(this, new WebMenuItemEventArgs(item));
 		}

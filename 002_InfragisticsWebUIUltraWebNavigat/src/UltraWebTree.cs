@@ -28,20 +28,17 @@ namespace Infragistics.WebUI.UltraWebNavigator
 	[Designer(typeof(UltraTreeDesigner))]
 	[ParseChildren(true), PersistChildren(false)]
 	[ToolboxData("<{0}:UltraWebTree runat=server></{0}:UltraWebTree>")]
-	public class UltraWebTree : WebControl, IPostBackEventHandler
+	public class UltraWebTree : NavigatorControl
 	{
-		private RenderProps renderProps;
 		private WebTreeTarget webTreeTarget = WebTreeTarget.HierarchicalTree;
-		private string cursor;
 		private string fileUrl;
 
 		public event NodeClickedEventHandler NodeClicked;
 		public event NodeExpandedEventHandler NodeExpanded;
 		public event NodeCollapsedEventHandler NodeCollapsed;
 
-		public UltraWebTree()
+		public UltraWebTree() : base(ComponentTarget.HierarchicalTree)
 		{
-			this.renderProps = NavigatorControl.CreateRenderProps(ComponentTarget.HierarchicalTree);
 			this.renderProps.Nodes = new Nodes();
 		}
 
@@ -55,18 +52,6 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		public Nodes Nodes
 		{
 			get { return this.renderProps.Nodes; }
-		}
-
-		[PersistenceMode(PersistenceMode.InnerProperty), DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
-		public Styles Styles
-		{
-			get { return this.renderProps.Styles; }
-		}
-
-		[PersistenceMode(PersistenceMode.InnerProperty), DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
-		public Levels Levels
-		{
-			get { return this.renderProps.Levels; }
 		}
 
 		[DefaultValue(BrowserTarget.Auto)]
@@ -87,31 +72,12 @@ namespace Infragistics.WebUI.UltraWebNavigator
 			}
 		}
 
-		[DefaultValue(null)]
-		public string Cursor
-		{
-			get { return this.cursor; }
-			set { this.cursor = value; }
-		}
-
 		/// <summary>An XML file (XmlWrite's format) that the tree reads its nodes and styles from.</summary>
 		[DefaultValue(null)]
 		public string FileUrl
 		{
 			get { return this.fileUrl; }
 			set { this.fileUrl = value; }
-		}
-
-		public string ImageDirectory
-		{
-			get { return this.renderProps.ImageDirectory; }
-			set { this.renderProps.ImageDirectory = value; }
-		}
-
-		public string ExpandImage
-		{
-			get { return this.renderProps.ExpandImage; }
-			set { this.renderProps.ExpandImage = value; }
 		}
 
 		public string CollapseImage
@@ -124,12 +90,6 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		{
 			get { return this.renderProps.HiliteClass; }
 			set { this.renderProps.HiliteClass = value; }
-		}
-
-		public string HoverClass
-		{
-			get { return this.renderProps.HoverClass; }
-			set { this.renderProps.HoverClass = value; }
 		}
 
 		[DefaultValue(false)]
@@ -164,17 +124,9 @@ namespace Infragistics.WebUI.UltraWebNavigator
 			}
 		}
 
-		protected override void OnPreRender(EventArgs e)
-		{
-			base.OnPreRender(e);
-			if (this.Page != null)
-				this.Page.ClientScript.GetPostBackEventReference(this, "");
-		}
-
 		/// <summary>The renderer that BrowserTarget and WebTreeTarget pick, as the designer picks it.</summary>
-		internal NavRendererBase CreateRenderer()
+		internal override NavRendererBase CreateRenderer()
 		{
-			NavigatorControl.Prepare(this, this.renderProps, this.cursor);
 			this.renderProps.FireNodeClickedEvent = this.NodeClicked != null;
 			this.renderProps.FireNodeExpandedEvent = this.NodeExpanded != null;
 			if (this.BrowserTarget == BrowserTarget.DownLevel)
@@ -189,23 +141,16 @@ namespace Infragistics.WebUI.UltraWebNavigator
 			return new RenderDHTMLTree(this.renderProps);
 		}
 
-		protected override void Render(HtmlTextWriter output)
-		{
-			NavRendererBase renderer = this.CreateRenderer();
-			renderer.Render(output);
-			output.Write(renderer.RenderStyleClasses());
-		}
-
 		/// <summary>
 		/// "{Name}_i_j:Clicked", ":Expand" or ":Collapse": raises NodeClicked, or toggles the node's
 		/// Expanded and raises NodeExpanded or NodeCollapsed.
 		/// </summary>
-		public void RaisePostBackEvent(string eventArgument)
+		public override void RaisePostBackEvent(string eventArgument)
 		{
 			int colon = eventArgument.LastIndexOf(':');
 			if (colon < 0)
 				return;
-			Node node = (Node)NavigatorControl.FindLeaf(this.Nodes, eventArgument.Substring(0, colon), this.ClientID);
+			Node node = (Node)FindLeaf(this.Nodes, eventArgument.Substring(0, colon), this.ClientID);
 			if (node == null)
 				return;
 			WebTreeNodeEventArgs args = new WebTreeNodeEventArgs(node);
@@ -231,40 +176,91 @@ namespace Infragistics.WebUI.UltraWebNavigator
 	}
 
 	/// <summary>
-	/// What the tree and the menu do alike with their RenderProps.
+	/// What the tree and the menu share: their RenderProps, styles, levels and images,
+	/// the filling of RenderProps from the control, the rendering and the post back.
 	/// </summary>
-	internal sealed class NavigatorControl
+	public abstract class NavigatorControl : WebControl, IPostBackEventHandler
 	{
-		private NavigatorControl()
+		internal RenderProps renderProps;
+		private string cursor;
+
+		protected NavigatorControl(ComponentTarget target)
 		{
+			this.renderProps = new RenderProps();
+			this.renderProps.ProjectProps = new ProjectProps();
+			this.renderProps.ProjectProps.componentTarget = target;
+			this.renderProps.Styles = new Styles();
+			this.renderProps.Levels = new Levels();
+			this.renderProps.stateFlag = true;
 		}
 
-		internal static RenderProps CreateRenderProps(ComponentTarget target)
+		[PersistenceMode(PersistenceMode.InnerProperty), DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+		public Styles Styles
 		{
-			RenderProps rp = new RenderProps();
-			rp.ProjectProps = new ProjectProps();
-			rp.ProjectProps.componentTarget = target;
-			rp.Styles = new Styles();
-			rp.Levels = new Levels();
-			rp.stateFlag = true;
-			return rp;
+			get { return this.renderProps.Styles; }
 		}
 
-		// fills what the renderers read from the control: its names, style and position
-		internal static void Prepare(WebControl control, RenderProps rp, string cursor)
+		[PersistenceMode(PersistenceMode.InnerProperty), DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+		public Levels Levels
 		{
-			rp.Name = control.ClientID;
-			rp.UniqueID = control.UniqueID;
-			rp.Enabled = control.Enabled;
-			rp.DesignMode = control.Site != null && control.Site.DesignMode;
+			get { return this.renderProps.Levels; }
+		}
+
+		[DefaultValue(null)]
+		public string Cursor
+		{
+			get { return this.cursor; }
+			set { this.cursor = value; }
+		}
+
+		public string ImageDirectory
+		{
+			get { return this.renderProps.ImageDirectory; }
+			set { this.renderProps.ImageDirectory = value; }
+		}
+
+		public string ExpandImage
+		{
+			get { return this.renderProps.ExpandImage; }
+			set { this.renderProps.ExpandImage = value; }
+		}
+
+		public string HoverClass
+		{
+			get { return this.renderProps.HoverClass; }
+			set { this.renderProps.HoverClass = value; }
+		}
+
+		protected override void OnPreRender(EventArgs e)
+		{
+			base.OnPreRender(e);
+			if (this.Page != null)
+				this.Page.ClientScript.GetPostBackEventReference(this, "");
+		}
+
+		internal abstract NavRendererBase CreateRenderer();
+
+		public abstract void RaisePostBackEvent(string eventArgument);
+
+		// fills what the renderers read from the control (names, style, position), then renders
+		protected override void Render(HtmlTextWriter output)
+		{
+			RenderProps rp = this.renderProps;
+			rp.Name = this.ClientID;
+			rp.UniqueID = this.UniqueID;
+			rp.Enabled = this.Enabled;
+			rp.DesignMode = this.Site != null && this.Site.DesignMode;
 			rp.Style = new Style();
-			rp.Style.CopyFrom(control.ControlStyle);
-			rp.Style.Cursor = cursor;
-			if (control.CssClass.Length > 0)
-				rp.CssClass = control.CssClass;
-			rp.Position = control.Style["position"];
-			rp.Left = control.Style["left"];
-			rp.Top = control.Style["top"];
+			rp.Style.CopyFrom(this.ControlStyle);
+			rp.Style.Cursor = this.cursor;
+			if (this.CssClass.Length > 0)
+				rp.CssClass = this.CssClass;
+			rp.Position = this.Style["position"];
+			rp.Left = this.Style["left"];
+			rp.Top = this.Style["top"];
+			NavRendererBase renderer = this.CreateRenderer();
+			renderer.Render(output);
+			output.Write(renderer.RenderStyleClasses());
 		}
 
 		/// <summary>The leaf at "{name}_i_j" (1-based positions), or null.</summary>

@@ -1,5 +1,5 @@
 // UltraWebToolbar client script: the functions the toolbar's renderer (RenderUpLevelToolBar) emits.
-var igtbar_props = {};
+var igtbar_props = window.igtbar_props || {};	// kept when a second toolbar includes this file again
 var ToolbarSource = null;
 var igtbar_drag = null;
 

@@ -65,6 +65,8 @@ public class DesignTests
 		Assert.IsType<FilePathUIEditor>(image);
 		Assert.IsType<FilePathUIEditor>(EditorOf(typeof(Item), "SelectedImage"));
 		Assert.Equal(UITypeEditorEditStyle.Modal, image.GetEditStyle(new Host()));
+		Assert.Equal("Appearance", TypeDescriptor.GetProperties(typeof(Item))["Image"].Category);
+		Assert.Equal("Item Defaults", TypeDescriptor.GetProperties(typeof(Group))["DefaultItemStyle"].Category);
 		Assert.Equal("a.gif", image.EditValue(null, null, "a.gif"));
 	}
 

@@ -27,7 +27,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 	/// A category in the Property Browser, localized through SR.
 	/// </summary>
 	[AttributeUsage(AttributeTargets.All)]
-	internal sealed class SRCategoryAttribute : CategoryAttribute
+	internal class SRCategoryAttribute : CategoryAttribute
 	{
 		public SRCategoryAttribute(string category) : base(category)
 		{
@@ -40,18 +40,13 @@ namespace Infragistics.WebUI.UltraWebListbar
 	}
 
 	/// <summary>
-	/// A category in the Property Browser, localized through SR.
+	/// The same localized category, under the name the item and the control use.
 	/// </summary>
 	[AttributeUsage(AttributeTargets.All)]
-	internal sealed class LocalizedCategoryAttribute : CategoryAttribute
+	internal sealed class LocalizedCategoryAttribute : SRCategoryAttribute
 	{
 		public LocalizedCategoryAttribute(string category) : base(category)
 		{
-		}
-
-		protected override string GetLocalizedString(string value)
-		{
-			return SR.GetString(value);
 		}
 	}
 }

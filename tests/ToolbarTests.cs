@@ -37,6 +37,10 @@ public class ToolbarTests
 		pwd.TextMode = TextBoxMode.Password;
 		tb.Items.Add(pwd);
 		tb.Items.Add(new Literal() { Text = "<b>custom</b>" });
+		TBarButton off = new TBarButton("Off");
+		off.Enabled = false;
+		off.DisabledImage = "off.gif";
+		tb.Items.Add(off);
 		return tb;
 	}
 
@@ -72,6 +76,8 @@ public class ToolbarTests
 		Assert.Contains("<TEXTAREA", html);
 		Assert.Contains("<INPUT type =\"Password\"", html);
 		Assert.Contains("<b>custom</b>", html);
+		Assert.Contains("onmouseover='igtbar_mouseOver(this,false)'", html);
+		Assert.Contains("<img src=\"off.gif\" align=\"AbsMiddle\" id=\"TB_Item_9_img\" >", html);
 		Assert.Contains("document.onmousemove=igtbar_moveMe;", html);
 		Assert.Contains("igtbar_pickUp();", html);
 		Assert.Contains("igtbar_register(\"Index\",\"TB_Item_2_1\",\"2,1\");", html);
@@ -115,7 +121,7 @@ public class ToolbarTests
 	public void ItemsRoundTripThroughSerialization()
 	{
 		UltraWebToolbar tb = MakeToolbar();
-		tb.Items.RemoveAt(tb.Items.Count - 1);
+		tb.Items.RemoveAt(tb.Items.Count - 2);
 		((TBLabel)tb.Items[4]).DefaultStyle.CssClass = "lbl";
 		BinaryFormatter f = new BinaryFormatter();
 		MemoryStream ms = new MemoryStream();

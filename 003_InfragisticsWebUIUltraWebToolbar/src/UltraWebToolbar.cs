@@ -193,7 +193,6 @@ namespace Infragistics.WebUI.UltraWebToolbar
 		/// </summary>
 		public bool LoadPostData(string postDataKey, NameValueCollection postCollection)
 		{
-			this.AttachItems();
 			string hidden = postCollection[this.ID + "_hidden"];
 			for (int i = 0; i < this.Items.Count; i++)
 			{

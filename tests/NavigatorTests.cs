@@ -10,6 +10,8 @@ public class NavigatorTests
 	class TestTree : UltraWebTree
 	{
 		public void RunInit() { this.OnInit(EventArgs.Empty); }
+		public object Save() { return this.SaveViewState(); }
+		public void Load(object state) { this.LoadViewState(state); }
 	}
 
 	static void Fill(Nodes nodes)
@@ -119,6 +121,29 @@ public class NavigatorTests
 		tree.RaisePostBackEvent("T_9:Clicked");
 		Assert.Equal("clicked Citrus;expanded Citrus;collapsed Citrus;", log);
 		Assert.Same(tree.Nodes[0].Nodes[1], tree.SelectedNode);
+	}
+
+	[Fact]
+	public void ViewStateKeepsExpandedNodesAndSelectionAcrossPostBacks()
+	{
+		ObjectStateFormatter f = new ObjectStateFormatter();
+		string state = null;
+		TestTree tree = null;
+		foreach (string arg in new string[] { "T_1:Expand", "T_1_2:Expand", "T_1_2_1:Clicked", null })
+		{
+			tree = Make(new TestTree());	// each request builds the tree from its markup again
+			tree.BrowserTarget = BrowserTarget.DownLevel;
+			if (state != null)
+				tree.Load(f.Deserialize(state));
+			if (arg != null)
+			{
+				tree.RaisePostBackEvent(arg);
+				state = f.Serialize(tree.Save());
+			}
+		}
+		Assert.True(tree.Nodes[0].Expanded && tree.Nodes[0].Nodes[1].Expanded);
+		Assert.Same(tree.Nodes[0].Nodes[1].Nodes[0], tree.SelectedNode);
+		Assert.Contains(">Lemon<", Render(tree));
 	}
 
 	static UltraWebMenu MakeMenu(WebMenuTarget target)
@@ -289,6 +314,7 @@ public class NavigatorTests
 	public void RenderPropsRoundTripThroughSerialization()
 	{
 		RenderProps rp = RichTree();
+		new RenderDHTMLClassicTree(rp).Render(new HtmlTextWriter(new StringWriter()));	// its folder images read every leaf's (empty) Nodes
 		BinaryFormatter f = new BinaryFormatter();
 		MemoryStream ms = new MemoryStream();
 		f.Serialize(ms, rp);
@@ -298,6 +324,7 @@ public class NavigatorTests
 		Assert.Same(copy.Nodes[0].Nodes[1].Nodes[0], copy.SelectedNode);
 
 		UltraWebMenu menu = MakeMenu(WebMenuTarget.PopupMenu);
+		Render(menu);
 		ms = new MemoryStream();
 		f.Serialize(ms, menu.RenderPropsMenu);
 		ms.Position = 0;

@@ -66,9 +66,15 @@ function igtree_nodeclick(node, hiliteClass) {
 	igtree_select(node, hiliteClass);
 }
 
+// Selects the node and opens its closed parents, so that it is in view.
 function igtree_setCurrentNode(id) {
 	var node = igtree_getElementById(id);
-	if (node) igtree_select(node);
+	if (!node) return;
+	var tree = igtree_getElementById("T_" + igtree_treeName(node));
+	for (var p = node.parentNode; p && p != tree; p = p.parentNode) {
+		if (/_c$/.test(p.id) && p.style.display == "none") igtree_toggle(p.id.substring(0, p.id.length - 2));
+	}
+	igtree_select(node);
 }
 
 function igtree_postNodeClick(name, arg, evt) {

@@ -128,9 +128,12 @@ namespace Infragistics.WebUI.UltraWebNavigator
 			((Leaf)value).ownerCollection = this;
 		}
 
+		// Mono raises this on an empty Nodes before its ISerializable constructor has made its list
 		[OnDeserialized]
 		private void OnDeserialized(StreamingContext context)
 		{
+			if (this.InnerList == null)
+				return;
 			foreach (Leaf leaf in this.InnerList)
 				leaf.ownerCollection = this;
 		}

@@ -124,6 +124,21 @@ namespace Infragistics.WebUI.UltraWebNavigator
 			}
 		}
 
+		// the nodes (their Expanded, Text) and the selected node go into the view state through RenderProps' serialization
+		protected override object SaveViewState()
+		{
+			return new Pair(base.SaveViewState(), this.renderProps);
+		}
+
+		protected override void LoadViewState(object savedState)
+		{
+			Pair state = (Pair)savedState;
+			base.LoadViewState(state.First);
+			RenderProps rp = (RenderProps)state.Second;
+			this.renderProps.Nodes = rp.Nodes;
+			this.renderProps.SelectedNode = rp.SelectedNode;
+		}
+
 		/// <summary>The renderer that BrowserTarget and WebTreeTarget pick, as the designer picks it.</summary>
 		internal override NavRendererBase CreateRenderer()
 		{

@@ -10,8 +10,8 @@ public class NavigatorTests
 	class TestTree : UltraWebTree
 	{
 		public void RunInit() { this.OnInit(EventArgs.Empty); }
-		public object Save() { return this.SaveViewState(); }
-		public void Load(object state) { this.LoadViewState(state); }
+		public object SaveState() { return this.SaveViewState(); }
+		public void LoadState(object state) { this.LoadViewState(state); }
 	}
 
 	static void Fill(Nodes nodes)
@@ -134,11 +134,11 @@ public class NavigatorTests
 			tree = Make(new TestTree());	// each request builds the tree from its markup again
 			tree.BrowserTarget = BrowserTarget.DownLevel;
 			if (state != null)
-				tree.Load(f.Deserialize(state));
+				tree.LoadState(f.Deserialize(state));
 			if (arg != null)
 			{
 				tree.RaisePostBackEvent(arg);
-				state = f.Serialize(tree.Save());
+				state = f.Serialize(tree.SaveState());
 			}
 		}
 		Assert.True(tree.Nodes[0].Expanded && tree.Nodes[0].Nodes[1].Expanded);

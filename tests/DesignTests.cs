@@ -47,7 +47,7 @@ public class DesignTests
 		host.Pick = "crosshair";
 		Assert.Equal("crosshair", cursor.EditValue(host, host, "auto"));
 		host.Pick = "pointer";
-		Assert.Null(cursor.EditValue(host, host, "auto"));
+		Assert.Equal("auto", cursor.EditValue(host, host, "auto"));
 
 		UITypeEditor align = EditorOf(typeof(Group), "TextAlign");
 		Assert.IsType<TextAlignEditor>(align);

@@ -15,7 +15,7 @@ public class ListbarTests
 		mail.Items.Add(new Item("Inbox", "inbox.gif"));
 		Group cal = lb.Groups.Add("Calendar");
 		cal.Items.Add("Today").TargetUrl = "today.aspx";
-		cal.Items.Add("Week");
+		cal.Items.Add("<b>Week</b>");
 		return lb;
 	}
 
@@ -34,14 +34,19 @@ public class ListbarTests
 		lb.SelectedItem = lb.Groups[1].Items[1];
 		lb.PostBackGroup = true;
 		lb.Groups[1].ButtonStyle.BackColor = System.Drawing.Color.Red;
+		lb.Groups[1].ButtonStyle.Margin.Left = new System.Web.UI.WebControls.Unit("3px");
+		lb.Groups[1].ButtonStyle.Padding.Top = new System.Web.UI.WebControls.Unit("1px");
 		string html = Render(lb);
 		Assert.Contains("src=\"/ig_scripts/ig_weblistbar.js\"", html);
-		Assert.Contains("name=\"LB_hidden\" value=\"1,1<%;\"", html);
+		Assert.Contains("name=\"LB_hidden\" value=\"1,1\"", html);
 		Assert.Contains("id=\"LB_top_Group_1\"", html);
 		Assert.Contains("iglbar_adjust(\"LB\",0,2,true)", html);
 		Assert.Contains("iglbar_hoverImage(this,true)", html);
 		Assert.Contains("id=\"LB_0_Item_0_img\" src=\"inbox.gif\"", html);
 		Assert.Contains(".LB1def\n{ background:#FF0000;", html);
+		Assert.Contains(" margin-left:3px; padding-top:1px;", html);
+		Assert.DoesNotContain(" margin:", html);
+		Assert.Contains("&lt;b&gt;Week&lt;/b&gt;", html);
 		Assert.Contains("iglbar_register(\"SelectedItem\",\"LB\",\"LB_1_Item_1\");", html);
 		Assert.Contains("iglbar_navigate(this,\"today.aspx\",\"LB_InnerFrame\",true,false)", html);
 		Assert.DoesNotContain("True", html);
@@ -75,7 +80,7 @@ public class ListbarTests
 		UltraWebListbar lb = new UltraWebListbar();
 		lb.ID = "E";
 		string html = Render(lb);
-		Assert.Contains("name=\"E_hidden\" value=\"0,-1<%;\"", html);
+		Assert.Contains("name=\"E_hidden\" value=\"0,-1\"", html);
 		Assert.Contains("id=\"E_BotGroup\" style=\"display:none\"", html);
 	}
 
@@ -84,12 +89,12 @@ public class ListbarTests
 	{
 		UltraWebListbar lb = MakeListbar();
 		NameValueCollection form = new NameValueCollection();
-		form["LB_hidden"] = "1,1<%;";
+		form["LB_hidden"] = "1,1";
 		Assert.False(lb.LoadPostData("LB", form));
 		Assert.Equal(1, lb.SelectedGroup);
 		Assert.Same(lb.Groups[1].Items[1], lb.SelectedItem);
 
-		form["LB_hidden"] = "0,-1<%;";
+		form["LB_hidden"] = "0,-1";
 		lb.LoadPostData("LB", form);
 		Assert.Equal(0, lb.SelectedGroup);
 		Assert.Null(lb.SelectedItem);

@@ -20,7 +20,7 @@ function iglbar_itemParts(itemId) {
 
 function iglbar_setHidden(id, group, item) {
 	var fields = document.getElementsByName(id + "_hidden");
-	if (fields.length > 0) fields[0].value = group + "," + item + "<%;";
+	if (fields.length > 0) fields[0].value = group + "," + item;
 }
 
 function iglbar_postBack(id) {

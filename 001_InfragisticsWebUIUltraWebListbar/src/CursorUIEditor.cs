@@ -37,7 +37,9 @@ namespace Infragistics.WebUI.UltraWebListbar
 					ListBox lb = this.MakeListBox(context, value);
 					edSvc.DropDownControl(lb);
 
-					value = lb.SelectedItem;
+					if (lb.SelectedItem != null)
+						value = lb.SelectedItem;
+					lb.Dispose();
 				}
 			}
 			return value;

@@ -69,6 +69,8 @@ namespace Infragistics.WebUI.UltraWebListbar
 										fullPath = ofd.FileName;
 										fullPath = fullPath.Replace(@"\","/");
 										value = fullPath;
+										Directory.SetCurrentDirectory(thisDir);
+										ofd.Dispose();
 										return value;
 									}
 								}
@@ -83,6 +85,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 						}
 					}
 					Directory.SetCurrentDirectory(thisDir);
+					ofd.Dispose();
 				}
 			}
 			return value;

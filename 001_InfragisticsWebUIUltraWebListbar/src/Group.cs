@@ -316,7 +316,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 		}
 		protected bool ShouldSerializeID()
 		{
-			return true;
+			return owner != null;
 		}
 		protected bool ShouldSerializeTextAlign() 
 		{

@@ -65,9 +65,9 @@ namespace Infragistics.WebUI.UltraWebListbar {
 		protected virtual string writeItemText(Item item) {
 			System.Text.StringBuilder sb = new StringBuilder();
 			if (item.TargetUrl != null && item.TargetUrl.Length > 0) {
-				sb.Append("<a href=\"" );sb.Append(HttpUtility.HtmlAttributeEncode(item.TargetUrl));sb.Append("\">");sb.Append(item.Text);sb.Append("</A>");
+				sb.Append("<a href=\"" );sb.Append(HttpUtility.HtmlAttributeEncode(item.TargetUrl));sb.Append("\">");sb.Append(HttpUtility.HtmlEncode(item.Text));sb.Append("</A>");
 			} else {
-				sb.Append(item.Text);
+				sb.Append(HttpUtility.HtmlEncode(item.Text));
 			}
 			return sb.ToString();
 		}

@@ -57,7 +57,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 		{
 			this.br();
 			if (this.rp.UltraWebListbar.EnableViewState == true)
-				this.iw("<input type=\"hidden\" name=\"" +this.LBarID + "_hidden\" value=\"" + this.rp.UltraWebListbar.SelectedGroup +  "," + (this.rp.Groups.Count > 0 ? this.rp.Groups[this.rp.SelectedGroup].Items.IndexOfItem(this.rp.SelectedItem) : -1) + "<%;\">");
+				this.iw("<input type=\"hidden\" name=\"" +this.LBarID + "_hidden\" value=\"" + this.rp.UltraWebListbar.SelectedGroup +  "," + (this.rp.Groups.Count > 0 ? this.rp.Groups[this.rp.SelectedGroup].Items.IndexOfItem(this.rp.SelectedItem) : -1) + "\">");
 
 			string pstr = "position:";
 			if (this.rp.Position == "absolute")
@@ -545,7 +545,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 			this.iwl(" onmouseout='javascript:iglbar_defStyle(this)' align=" + group.TextAlign + ">");
 			
 			this.iwl("<div " + (this.rp.UltraWebListbar.NoWrap?"nowrap":"") + ">");
-			this.iwl(group.Text);
+			this.iwl(HttpUtility.HtmlEncode(group.Text));
 			this.iwl("</div>");
 			this.iwl("");
 			this.outdent();
@@ -696,7 +696,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 				iwl("<a href=\"" + EncodeAttribute(item.TargetUrl) + "\" target=\"" + EncodeAttribute(item.TargetFrame) + "\" onclick='javascript:iglbar_itemClicked(\"" + this.LBarID + "\",\"" + this.LBarID + "_" + ind + "_" + item.ID + "\"," + this.postBackItem.ToString().ToLower() + ")'>");
 			}
 			
-			iwl(item.Text);
+			iwl(HttpUtility.HtmlEncode(item.Text));
 
 			if (this.rp.UltraWebListbar.RenderAnchors && item.TargetUrl != "")
 				iwl("</a>");

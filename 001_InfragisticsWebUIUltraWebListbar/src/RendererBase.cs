@@ -65,7 +65,7 @@ namespace Infragistics.WebUI.UltraWebListbar {
 			int margin = level * this.Indentation;
 			System.Text.StringBuilder sb = new System.Text.StringBuilder();
 			if (this.Indentation > 0) {
-				sb.Append("margin-left:");sb.Append(margin.ToString());sb.Append(";");
+				sb.Append("margin-left:");sb.Append(margin.ToString());sb.Append("px;");
 			}
 			return sb.ToString();
 		}
@@ -159,22 +159,18 @@ namespace Infragistics.WebUI.UltraWebListbar {
 
 			System.Text.StringBuilder sb = new System.Text.StringBuilder();
 
-			sb.Append(" margin:");
-			
 			if (margin.Top != Unit.Empty) {
-				sb.Append(margin.Top.ToString());sb.Append(" ");
+				sb.Append(" margin-top:");sb.Append(margin.Top.ToString());sb.Append(";");
 			} 
 			if (margin.Right != Unit.Empty) {
-				sb.Append(margin.Right.ToString());sb.Append(" ");
+				sb.Append(" margin-right:");sb.Append(margin.Right.ToString());sb.Append(";");
 			} 
 			if (margin.Bottom != Unit.Empty) {
-				sb.Append(margin.Bottom.ToString());sb.Append(" ");
+				sb.Append(" margin-bottom:");sb.Append(margin.Bottom.ToString());sb.Append(";");
 			} 
 			if (margin.Left != Unit.Empty) {
-				sb.Append(margin.Left.ToString());sb.Append(" ");
+				sb.Append(" margin-left:");sb.Append(margin.Left.ToString());sb.Append(";");
 			}
-
-			sb.Append(";");
 
 			return sb.ToString();
 		}
@@ -188,22 +184,18 @@ namespace Infragistics.WebUI.UltraWebListbar {
 			if (padding.IsEmpty() == true) 
 				return "";
 
-			sb.Append(" padding:");
-			
 			if (padding.Top != Unit.Empty) {
-				sb.Append(padding.Top.ToString());sb.Append(" ");
+				sb.Append(" padding-top:");sb.Append(padding.Top.ToString());sb.Append(";");
 			} 
 			if (padding.Right != Unit.Empty) {
-				sb.Append(padding.Right.ToString());sb.Append(" ");
+				sb.Append(" padding-right:");sb.Append(padding.Right.ToString());sb.Append(";");
 			} 
 			if (padding.Bottom != Unit.Empty) {
-				sb.Append(padding.Bottom.ToString());sb.Append(" ");
+				sb.Append(" padding-bottom:");sb.Append(padding.Bottom.ToString());sb.Append(";");
 			} 
 			if (padding.Left != Unit.Empty) {
-				sb.Append(padding.Left.ToString());sb.Append(" ");
+				sb.Append(" padding-left:");sb.Append(padding.Left.ToString());sb.Append(";");
 			}
-
-			sb.Append(";");
 
 			return sb.ToString();
 		}

@@ -30,6 +30,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 					edSvc.DropDownControl(lb);
 					if (lb.SelectedItem != null)
 						value = lb.SelectedItem;
+					lb.Dispose();
 				}
 			}
 			return value;

@@ -207,8 +207,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 			string value = postCollection[this.ID + "_hidden"];
 			if (value == null)
 				return false;
-			int end = value.IndexOf('<');
-			string[] parts = (end >= 0 ? value.Substring(0, end) : value).Split(',');
+			string[] parts = value.Split(',');
 			int group, item;
 			if (parts.Length < 2 || !int.TryParse(parts[0], out group) || !int.TryParse(parts[1], out item))
 				return false;

@@ -486,7 +486,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 		/// </summary>
 		protected bool ShouldSerializeID()
 		{
-			return true;
+			return ownerCollection != null;
 		}
 
 		/// <summary>
@@ -1217,7 +1217,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 		internal string GetImageTextAlignString(ImageTextAlign e)
 		{
 			string alignText = "middle";
-            switch (this.ImageTextAlign)
+            switch (e)
 			{
 				case ImageTextAlign.Bottom:
 					alignText = "Bottom";

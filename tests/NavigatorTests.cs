@@ -52,6 +52,7 @@ public class NavigatorTests
 		tree.ImageDirectory = "/img";
 		tree.Nodes[0].Expanded = true;
 		tree.SelectedNode = tree.Nodes[0].Nodes[1];
+		tree.Nodes[0].Nodes[1].Nodes[1].TargetUrl = "it's.aspx";
 		string html = Render(tree);
 		Assert.Contains("alert(\"UltraWebNavigator Trial Version.", html);
 		Assert.Contains("src=\"/ig_scripts/ig_webtree.js\"", html);
@@ -61,6 +62,7 @@ public class NavigatorTests
 		Assert.Contains("<div id=\"T_1_c\" style=\"margin-left:20px;\">", html);
 		Assert.Contains("<div id=\"T_1_2_c\" style=\"margin-left:20px;display:none;\">", html);
 		Assert.Contains("id=\"T_1_2_1\" onclick=\"igtree_nodeclick(this);igtree_linkTo('lemon.aspx','');\"", html);
+		Assert.Contains("igtree_linkTo('it\\u0027s.aspx','');", html);
 		Assert.True(html.IndexOf("id=\"T_1_2_2\"") < html.IndexOf("id=\"T_2\""), "children render inside their parent, before the next root");
 		Assert.Contains("igtree_setCurrentNode('T_1_2');", html);
 		Assert.Contains(".HiliteClass { background:#00008B;  color:#FFFFFF; }", html);
@@ -182,6 +184,9 @@ public class NavigatorTests
 		Assert.Contains("onclick=\"javascript:igmenu_linkTo('doc.aspx','main' )\"", html);
 		Assert.Contains("id=\"M_2\" onmouseover=\"javascript:igmenu_rollin(this);\"", html);
 		Assert.DoesNotContain("igmenu_itemClick", html);
+		UltraWebMenu quoted = MakeMenu(WebMenuTarget.HorizontalMenu);
+		quoted.Items[0].Items[0].Items[0].TargetUrl = "it's.aspx?a=\"b\"";
+		Assert.Contains("onclick=\"javascript:igmenu_linkTo('it\\u0027s.aspx?a=\\&quot;b\\&quot;','main' )\"", Render(quoted));
 
 		foreach (WebMenuTarget target in new WebMenuTarget[] { WebMenuTarget.VerticalMenu, WebMenuTarget.PopupMenu })
 		{
@@ -227,6 +232,7 @@ public class NavigatorTests
 		apple.Style.BackColor = System.Drawing.Color.Yellow;
 		tree.Nodes[0].Expanded = true;
 		tree.Nodes[0].Margin.Left = new System.Web.UI.WebControls.Unit("3px");
+		tree.Nodes[1].Margin.Left = new System.Web.UI.WebControls.Unit("4px");
 		rp.SelectedNode = tree.Nodes[0].Nodes[1].Nodes[0];
 		return rp;
 	}
@@ -265,7 +271,14 @@ public class NavigatorTests
 		new XmlRead().ReadXmlFile(true, true, file, pp, read);
 		AssertSameTree(rp, read);
 		Assert.Equal("3px", read.Nodes[0].Margin.Left.ToString());
+		Assert.Equal("4px", read.Nodes[1].Margin.Left.ToString());
 		Assert.Equal(ComponentTarget.HierarchicalTree, pp.componentTarget);
+		RenderProps stylesOnly = new RenderProps();
+		stylesOnly.Styles = new Styles();
+		stylesOnly.Levels = new Levels();
+		new XmlRead().ReadXmlFile(true, false, file, new ProjectProps(), stylesOnly);
+		Assert.NotNull(stylesOnly.Styles.Lookup("Hover"));
+		Assert.True(stylesOnly.Nodes == null || stylesOnly.Nodes.Count == 0);
 
 		UltraWebMenu menu = MakeMenu(WebMenuTarget.VerticalMenu);
 		menu.RenderPropsMenu.Name = "M";
@@ -314,6 +327,8 @@ public class NavigatorTests
 	public void RenderPropsRoundTripThroughSerialization()
 	{
 		RenderProps rp = RichTree();
+		rp.AutoPostBack = true;
+		rp.CellPadding = 0;
 		new RenderDHTMLClassicTree(rp).Render(new HtmlTextWriter(new StringWriter()));	// its folder images read every leaf's (empty) Nodes
 		BinaryFormatter f = new BinaryFormatter();
 		MemoryStream ms = new MemoryStream();
@@ -322,6 +337,8 @@ public class NavigatorTests
 		RenderProps copy = (RenderProps)f.Deserialize(ms);
 		AssertSameTree(rp, copy);
 		Assert.Same(copy.Nodes[0].Nodes[1].Nodes[0], copy.SelectedNode);
+		Assert.True(copy.AutoPostBack);
+		Assert.Equal(0, copy.CellPadding);
 
 		UltraWebMenu menu = MakeMenu(WebMenuTarget.PopupMenu);
 		Render(menu);

@@ -55,7 +55,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		{
 			if (style == null)
 				return "";
-			if (style.BackgroundImage != null && style.BackgroundImage.Length > 0 && imageDir != null && !style.BackgroundImage.StartsWith("/"))
+			if (style.BackgroundImage != null && style.BackgroundImage.Length > 0 && imageDir != null && !style.BackgroundImage.StartsWith("/") && style.BackgroundImage.IndexOf(":") < 0)
 			{
 				Style copy = new Style();
 				copy.CopyFrom(style);
@@ -144,7 +144,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 
 		protected string writeAnchor(Leaf leaf, string href)
 		{
-			string target = (leaf.TargetFrame != null && leaf.TargetFrame.Length > 0) ? " target=\"" + leaf.TargetFrame + "\"" : "";
+			string target = (leaf.TargetFrame != null && leaf.TargetFrame.Length > 0) ? " target=\"" + HttpUtility.HtmlAttributeEncode(leaf.TargetFrame) + "\"" : "";
 			return "<a href=\"" + HttpUtility.HtmlAttributeEncode(href) + "\"" + target + ">" + leaf.Text + "</a>";
 		}
 
@@ -174,7 +174,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 				return "";
 			if (node.TargetUrl.StartsWith("javascript:"))
 				return node.TargetUrl + ";";
-			return "igtree_linkTo('" + node.TargetUrl + "','" + node.TargetFrame + "');";
+			return "igtree_linkTo('" + HttpUtility.HtmlAttributeEncode(HttpUtility.JavaScriptStringEncode(node.TargetUrl)) + "','" + HttpUtility.HtmlAttributeEncode(HttpUtility.JavaScriptStringEncode(node.TargetFrame)) + "');";
 		}
 
 		// the text links to the node's url, or posts the click back when NodeClicked is handled

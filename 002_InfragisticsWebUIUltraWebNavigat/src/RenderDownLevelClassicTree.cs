@@ -88,6 +88,8 @@ namespace Infragistics.WebUI.UltraWebNavigator
 				this.w("position:absolute;");
 				this.w("left:" + this.rp.Left + "; top:" + this.rp.Top + ";");
 			}
+			if ( !this.rp.Style.Height.IsEmpty )
+				this.w("height:" + this.rp.Style.Height + ";");
 			this.w("\"");
 		
 			this.wl(">");
@@ -102,8 +104,10 @@ namespace Infragistics.WebUI.UltraWebNavigator
 			this.w(" style=\"");
 			// The height is not written to the table, as the containing div already has it;
 			// writing it to the table as well lets a long list of nodes run outside the div.
+			System.Web.UI.WebControls.Unit height = this.rp.Style.Height;
 			this.rp.Style.Height = System.Web.UI.WebControls.Unit.Empty;	
 			this.w( this.writeStyles( this.rp.Style, "", this.rp.ImageDirectory ) );	
+			this.rp.Style.Height = height;
 			
 			this.wl("\">");
 

@@ -717,7 +717,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 
 		protected bool ShouldSerializeAutoPostBack()
 		{
-			if (this.AutoPostBack)
+			if (!this.AutoPostBack)
 				return false;
 			else
 				return true;
@@ -725,7 +725,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 
 		protected bool ShouldSerializeCellPadding()
 		{
-			if (this.CellPadding == 0)
+			if (this.CellPadding == 2)
 				return false;
 			else
 				return true;

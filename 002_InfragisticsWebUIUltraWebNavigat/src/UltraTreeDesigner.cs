@@ -61,6 +61,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 			}
 			//Restore the current working directory
 			Directory.SetCurrentDirectory(defaultPath);
+			openFileDialog1.Dispose();
 		}
 		/// <summary>
 		/// Read the Ig Style File and import the RenderProps class
@@ -78,7 +79,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 				this.IsDirty = true;
 				rp = UltraWebTree1.RenderProps;
 				rp.Styles.Clear();
-				xmlr.ReadXmlFile(false, true, filename, projProps, rp);
+				xmlr.ReadXmlFile(true, false, filename, projProps, rp);
 				this.IsDirty = true;
 			}
 			else if (this.Component is UltraWebMenu)
@@ -86,7 +87,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 				UltraWebMenu UltraWebMenu1 = (UltraWebMenu)this.Component;
 				rp = UltraWebMenu1.RenderPropsMenu;
 				rp.Styles.Clear();
-				xmlr.ReadXmlFile(false, true, filename, projProps, rp);
+				xmlr.ReadXmlFile(true, false, filename, projProps, rp);
 				this.IsDirty = true;
 			}
 			this.UpdateDesignTimeHtml();		
@@ -98,14 +99,16 @@ namespace Infragistics.WebUI.UltraWebNavigator
 			if (rk1 == null)
 			{
 				//Try to create key
-				Registry.ClassesRoot.CreateSubKey(key);
+				Registry.ClassesRoot.CreateSubKey(key).Close();
 				rk1 =  Registry.ClassesRoot.OpenSubKey(key);
 				if (rk1 == null)
 				{
 					return null;
 				}
 			}
-			return (string)rk1.GetValue(null);
+			string root = (string)rk1.GetValue(null);
+			rk1.Close();
+			return root;
 		}
 		#endregion Template
 		#region Other

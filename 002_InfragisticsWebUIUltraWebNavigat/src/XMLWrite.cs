@@ -30,7 +30,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 
 			//Here we will use the file name specified by the user and pass it to the XmlTextWriter.
 			// We want to open the file for writing.
-			XmlTextWriter xmlWrite;
+			XmlTextWriter xmlWrite = null;
 			
 			try
 			{
@@ -85,6 +85,8 @@ namespace Infragistics.WebUI.UltraWebNavigator
 			catch( Exception exWriteXml )
 			{
 				string errorMsg = exWriteXml.ToString();
+				if (xmlWrite != null)
+					xmlWrite.Close();
 				MessageBox.Show(errorMsg,"",MessageBoxButtons.OK,MessageBoxIcon.Error);
 				return;
 			}
@@ -344,12 +346,12 @@ namespace Infragistics.WebUI.UltraWebNavigator
 						leafPropertyChild = xmlDoc.CreateElement("","Expanded","");
 						leafPropertyChild.InnerText = "true";
 						leafNode.AppendChild(leafPropertyChild);
+					}
 
 						if (currTreeNode.Margin.ToString().Length > 0)
 							WriteMargin(currTreeNode.Margin, leafNode, xmlDoc);
 						if (currTreeNode.Padding.ToString().Length>0)
 							WritePadding(currTreeNode.Padding, leafNode, xmlDoc);
-					}
 				}
 
 

@@ -165,8 +165,8 @@ namespace Infragistics.WebUI.UltraWebNavigator
 				// Simple load example
 				xmlDoc.Load( xtr );
 
-				ReadXmlDoc( bParseStyles,
-							bParseNodes,
+				ReadXmlDoc( bParseNodes,
+							bParseStyles,
 							xmlDoc,
 							pp, rp );
 
@@ -174,6 +174,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 			}
 			catch ( Exception e)
 			{
+				xtr.Close();
 				throw e;
 			}
 		}		
@@ -644,12 +645,13 @@ namespace Infragistics.WebUI.UltraWebNavigator
 							  RenderProps rp )
 		{
 			XslTransform xslTrans = new XslTransform();
+			XmlTextReader xmlSource = null;
 
 			try 
 			{
 				xslTrans.Load( sXslTemplate );
 
-				XmlTextReader xmlSource = new XmlTextReader( sXmlFilename );
+				xmlSource = new XmlTextReader( sXmlFilename );
 				xmlSource.XmlResolver = null;
 				XPathDocument xmlDoc = new XPathDocument( xmlSource );
 				xmlSource.Close();
@@ -657,11 +659,14 @@ namespace Infragistics.WebUI.UltraWebNavigator
 				XmlDocument xmlFinalXml = new XmlDocument();
  
 				xmlFinalXml.Load( xmlRead );
+				xmlRead.Close();
 				ReadXmlDoc( true, false, xmlFinalXml, pp, rp );
 			}
 			catch ( Exception e )
 			{
 				string s = e.Message;
+				if ( xmlSource != null )
+					xmlSource.Close();
 				throw e;
 			}
 		}

@@ -106,12 +106,16 @@ public class ToolbarTests
 	public void CloneCopiesItemsAndLeavesTheOriginalGroupSelected()
 	{
 		UltraWebToolbar tb = MakeToolbar();
+		((TBButtonGroup)tb.Items[2]).SelectedStyle.BackColor = System.Drawing.Color.Blue;
+		((TBLabel)tb.Items[4]).Image = "find.gif";
 		Items copy = (Items)tb.Items.Clone();
 		TBButtonGroup original = (TBButtonGroup)tb.Items[2];
 		TBButtonGroup cloned = (TBButtonGroup)copy[2];
 		Assert.Same(original.Buttons[0], original.SelectedButton);
 		Assert.NotSame(original.Buttons[0], cloned.Buttons[0]);
 		Assert.Equal("Left", cloned.SelectedButton.Text);
+		Assert.Equal(System.Drawing.Color.Blue, cloned.SelectedStyle.BackColor);
+		Assert.Equal("find.gif", ((TBLabel)copy[4]).Image);
 		Assert.Equal("Save", ((TBarButton)copy[0]).Text);
 		Assert.Equal(System.Drawing.Color.Yellow, ((TBarButton)copy[0]).HoverStyle.BackColor);
 		Assert.Equal(tb.Items.Count, copy.Count);
@@ -123,6 +127,7 @@ public class ToolbarTests
 		UltraWebToolbar tb = MakeToolbar();
 		tb.Items.RemoveAt(tb.Items.Count - 2);
 		((TBLabel)tb.Items[4]).DefaultStyle.CssClass = "lbl";
+		tb.Items.Add(new TBButtonGroup());
 		BinaryFormatter f = new BinaryFormatter();
 		MemoryStream ms = new MemoryStream();
 		f.Serialize(ms, tb.Items);
@@ -143,6 +148,9 @@ public class ToolbarTests
 		Assert.IsType<TBSeparator>(copy[3]);
 		Assert.Equal("lbl", ((TBLabel)copy[4]).DefaultStyle.CssClass);
 		Assert.Equal("a<b", ((TBTextBox)copy[5]).Text);
+		Assert.Equal(20, ((TBTextBox)copy[5]).MaxLength);
+		Assert.Equal(20, ((TBTextBox)copy[5]).Columns);
+		Assert.Null(((TBButtonGroup)copy[copy.Count - 1]).SelectedButton);
 		Assert.Equal(TextBoxMode.MultiLine, ((TBTextBox)copy[6]).TextMode);
 	}
 }

@@ -409,7 +409,7 @@ namespace Infragistics.WebUI.UltraWebToolbar
 			iwl("</div>");
 		
 			outdent();
-			iwl("");
+			iwl("</td>");
 		}
 
 

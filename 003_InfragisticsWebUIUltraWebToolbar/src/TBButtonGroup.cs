@@ -13,7 +13,7 @@ namespace Infragistics.WebUI.UltraWebToolbar
     [Serializable()]
     public class TBButtonGroup : TBObject, ISerializable
     {
-        private TBButtonGroup(SerializationInfo info, StreamingContext context)
+        private TBButtonGroup(SerializationInfo info, StreamingContext context) : this()
         {
             SerializationInfoEnumerator e = info.GetEnumerator();
             SerializationEntry entry;
@@ -53,6 +53,12 @@ namespace Infragistics.WebUI.UltraWebToolbar
             {
                 ob.buttons.Add((TBarButton)this.buttons[i].Clone());
             }
+            if (this.m_DefaultStyle != null)
+                ob.DefaultStyle.CopyFrom(this.m_DefaultStyle);
+            if (this.m_HoverStyle != null)
+                ob.HoverStyle.CopyFrom(this.m_HoverStyle);
+            if (this.m_SelectedStyle != null)
+                ob.SelectedStyle.CopyFrom(this.m_SelectedStyle);
 
             return ob;
         }

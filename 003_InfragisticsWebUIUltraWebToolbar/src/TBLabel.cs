@@ -271,6 +271,7 @@ namespace Infragistics.WebUI.UltraWebToolbar
 			myTBLabel.Text = (Text == null) ? null : string.Copy(Text);
 			myTBLabel.ToolTip = (ToolTip == null) ? null : string.Copy(ToolTip);
 			myTBLabel.ImageAlign = ImageAlign;
+			myTBLabel.Image = Image;
 			if (DefaultStyle != null)
 			{
 				myTBLabel.DefaultStyle = new Style();

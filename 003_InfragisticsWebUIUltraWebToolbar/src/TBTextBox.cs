@@ -47,7 +47,7 @@ namespace Infragistics.WebUI.UltraWebToolbar
 		/// <param name="info">SerializationInfo object.</param>
 		/// <param name="context">StreamingContext object.</param>
 		private TBTextBox(SerializationInfo info,
-			StreamingContext context)
+			StreamingContext context) : this()
 		{
 			defaultStyle = new Style();
 			foreach (SerializationEntry entry in info)

@@ -70,7 +70,16 @@ public class Program
 		catch (Exception e)
 		{
 			Console.WriteLine(e);
-			res.StatusCode = 500;
+			try
+			{
+				res.StatusCode = 500;	// throws once the headers are sent, e.g. when the client went away mid-body
+				res.Close();
+			}
+			catch (Exception)
+			{
+				res.Abort();
+			}
+			return;
 		}
 		res.Close();
 	}

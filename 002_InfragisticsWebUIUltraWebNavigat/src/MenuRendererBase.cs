@@ -62,12 +62,12 @@ namespace Infragistics.WebUI.UltraWebNavigator
 						strText += "onclick=\"" + node.TargetUrl + "\"";
 					else
 					{
-						strText += "onclick=\"javascript:igmenu_linkTo('" + HttpUtility.HtmlAttributeEncode(HttpUtility.JavaScriptStringEncode(node.TargetUrl)) + "'";
+						strText += "onclick=\"javascript:igmenu_linkTo('" + scriptAttribute(node.TargetUrl) + "'";
 
 						if ( node.TargetFrame != null && node.TargetFrame.Length > 0 )
 						{
 							strText += ",'";
-							strText += HttpUtility.HtmlAttributeEncode(HttpUtility.JavaScriptStringEncode(node.TargetFrame));
+							strText += scriptAttribute(node.TargetFrame);
 							strText += "' ";
 						}
 

@@ -142,6 +142,12 @@ namespace Infragistics.WebUI.UltraWebNavigator
 			return this.writeAnchor(leaf, leaf.TargetUrl);
 		}
 
+		/// <summary>text as a quoted script string inside a double-quoted attribute.</summary>
+		protected static string scriptAttribute(string text)
+		{
+			return HttpUtility.HtmlAttributeEncode(HttpUtility.JavaScriptStringEncode(text));
+		}
+
 		protected string writeAnchor(Leaf leaf, string href)
 		{
 			string target = (leaf.TargetFrame != null && leaf.TargetFrame.Length > 0) ? " target=\"" + HttpUtility.HtmlAttributeEncode(leaf.TargetFrame) + "\"" : "";
@@ -174,7 +180,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 				return "";
 			if (node.TargetUrl.StartsWith("javascript:"))
 				return node.TargetUrl + ";";
-			return "igtree_linkTo('" + HttpUtility.HtmlAttributeEncode(HttpUtility.JavaScriptStringEncode(node.TargetUrl)) + "','" + HttpUtility.HtmlAttributeEncode(HttpUtility.JavaScriptStringEncode(node.TargetFrame)) + "');";
+			return "igtree_linkTo('" + scriptAttribute(node.TargetUrl) + "','" + scriptAttribute(node.TargetFrame) + "');";
 		}
 
 		// the text links to the node's url, or posts the click back when NodeClicked is handled

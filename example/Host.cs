@@ -94,7 +94,7 @@ public class Program
 		{
 			if (!path.StartsWith(kinds[k])) continue;
 			string name = Path.GetFileName(path);
-			foreach (string part in Directory.GetDirectories(root, "00*"))
+			foreach (string part in Directory.GetDirectories(root, "Infragistics.WebUI.*"))
 			{
 				string file = Path.Combine(Path.Combine(part, kinds[k].Trim('/') == "ig_scripts" ? "scripts" : "images"), name);
 				if (File.Exists(file)) return file;

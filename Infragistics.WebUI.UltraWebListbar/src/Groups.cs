@@ -44,7 +44,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 				} 
 				else 
 				{
-					return (Group) null;
+					return null;
 				}
 			}
 			// this will be a no-op
@@ -56,7 +56,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 		public Group Add(Group group)
 		{
 			// only adding a null group, return immediately;
-			if(group == null) return (Group) null;
+			if(group == null) return null;
 			group.owner = this;
 			InnerList.Add(group);
 			return group;
@@ -65,7 +65,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 		public Group Insert(int index, Group group)
 		{
 			// only adding a null group, return immediately;
-			if(group == null) return (Group) null;
+			if(group == null) return null;
 			group.owner = this;
 			List.Insert(index,group);
 			return group;
@@ -164,7 +164,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 				}
 				else
 				{
-					switch (string.IsInterned(entry.Name))
+					switch (entry.Name)
 					{
 						case "DefaultGroupStyle":
 							this.DefaultGroupStyle = (Style)entry.Value;

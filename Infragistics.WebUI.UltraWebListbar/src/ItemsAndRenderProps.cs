@@ -26,13 +26,13 @@ namespace Infragistics.WebUI.UltraWebListbar
 	{
 		#region Serialization Constructor
 
-		private static Hashtable ms_deserializationHashTable57;
+		private static Hashtable ms_deserializationHashTable;
 
 		private Item(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
 		{
 			#region Serialization Hashtable Lookup
 			// lookup filter for property names
-			if (ms_deserializationHashTable57 == null)
+			if (ms_deserializationHashTable == null)
 			{
 				Hashtable hashTable = new Hashtable(22, .5f);
 				hashTable.Add("Align", 0);
@@ -46,7 +46,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 				hashTable.Add("TargetFrame", 8);
 				hashTable.Add("TargetUrl", 9);
 				hashTable.Add("Text", 10);
-				ms_deserializationHashTable57 = hashTable;
+				ms_deserializationHashTable = hashTable;
 			}
 			// Initialize the object with default values
 			ownerCollection = null;
@@ -69,7 +69,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 				store = propertyName;
 				if (null != store)
 				{
-					store = ms_deserializationHashTable57[store];
+					store = ms_deserializationHashTable[store];
 					if (null != store)
 					{
 						switch ((int)store)
@@ -773,7 +773,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 	{
 		#region Serialization Constructor
 
-		private static Hashtable ms_deserializationHashTable327;
+		private static Hashtable ms_deserializationHashTable;
 
 		/// <summary>
 		/// RenderProps deserialization handler.
@@ -782,7 +782,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 		{
 			#region Serialization Hashtable Lookup
 			// lookup filter for property names
-			if (ms_deserializationHashTable327 == null)
+			if (ms_deserializationHashTable == null)
 			{
 				Hashtable hashTable = new Hashtable(46, .5f);
 				hashTable.Add("BarWidth", 0);
@@ -808,7 +808,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 				hashTable.Add("Style", 20);
 				hashTable.Add("CellPadding", 21);
 				hashTable.Add("CellSpacing", 22);
-				ms_deserializationHashTable327 = hashTable;
+				ms_deserializationHashTable = hashTable;
 			}
 			// Initialize the object with default values
 			renderAnchors = false;
@@ -844,7 +844,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 				store = propertyName;
 				if (null != store)
 				{
-					store = ms_deserializationHashTable327[store];
+					store = ms_deserializationHashTable[store];
 					if (null != store)
 					{
 						switch ((int)store)

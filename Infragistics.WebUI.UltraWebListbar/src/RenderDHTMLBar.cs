@@ -465,8 +465,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 		/// </summary>
 		protected override void RenderGroup(string pos, Group group)
 		{
-			int ind = 0;
-			ind = this.rp.Groups.IndexOfGroup(group);
+			int ind = this.rp.Groups.IndexOfGroup(group);
 			bool dstyle = false;
 			string dstr = "display: none;";
 			Style s;
@@ -558,8 +557,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 		{
 			Items items = group.Items;
 			
-			int ind = 0;
-			ind = this.rp.Groups.IndexOfGroup(group);
+			int ind = this.rp.Groups.IndexOfGroup(group);
 			string dstr = "display:none;";
 			if (this.rp.UltraWebListbar.SelectedGroup == ind)
 				dstr = "display: \"\";";

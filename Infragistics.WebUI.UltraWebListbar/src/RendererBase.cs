@@ -7,15 +7,15 @@ namespace Infragistics.WebUI.UltraWebListbar {
 	public abstract class RendererBase {
 		#region fields - properties
 		public int Indentation {
-			get {return this.m;}
-			set {this.m = value;}
+			get {return this.indentation;}
+			set {this.indentation = value;}
 		}
 		
-		public HtmlTextWriter o = null;
+		public HtmlTextWriter writer = null;
 		public int level = 0;
 		public string inchar = "   ";
 		public string newLine = "\r\n";
-		private int m = 3;
+		private int indentation = 3;
 		#endregion
 		
 		#region Ctor / Public methods
@@ -23,24 +23,24 @@ namespace Infragistics.WebUI.UltraWebListbar {
 		}
 
 		public void Render(HtmlTextWriter output) {
-			this.o = output;
+			this.writer = output;
 		}
 		#endregion
 
 		#region HTML Writing Helpers
 		protected void iw(string t) {
-			this.wi();this.o.Write(t);
+			this.wi();this.writer.Write(t);
 		}
 		protected void w(string t) {
-			this.o.Write(t);
+			this.writer.Write(t);
 		}
 
 		protected void wl(string t) {
-			this.o.Write(t);this.o.Write(this.o.NewLine);
+			this.writer.Write(t);this.writer.Write(this.writer.NewLine);
 		}
 
 		protected void wl() {
-			this.o.Write(this.o.NewLine);
+			this.writer.Write(this.writer.NewLine);
 		}
 		
 		protected void iwl(string t) {
@@ -57,7 +57,7 @@ namespace Infragistics.WebUI.UltraWebListbar {
 		
 		protected void wi() {
 			for (int i=0;i<this.level;i++) {
-				this.o.Write(this.inchar);
+				this.writer.Write(this.inchar);
 			}
 		}
 

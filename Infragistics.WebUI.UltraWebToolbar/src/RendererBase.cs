@@ -4,15 +4,10 @@ using System.Web.UI;
 namespace Infragistics.WebUI.UltraWebToolbar
 {
 	/// <summary>
-	/// The listbar's writer and style helpers, under the names the toolbar's renderer uses.
+	/// The listbar's writer and style helpers; outdent stops at the left margin.
 	/// </summary>
 	public abstract class RendererBase : Infragistics.WebUI.UltraWebListbar.RendererBase
 	{
-		protected HtmlTextWriter writer
-		{
-			get { return this.o; }
-		}
-
 		protected new void outdent()
 		{
 			if (this.level > 0)

@@ -55,19 +55,19 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		{
 			get
 			{
-				Leafs children = this.cy();
+				Leafs children = this.GetChildren();
 				return (children == null || children.Count == 0) ? null : children.index(0);
 			}
 		}
 
 		/// <summary>The children of this leaf.</summary>
-		public abstract Leafs cy();
+		public abstract Leafs GetChildren();
 
 		[OnDeserialized]
 		private void OnDeserialized(StreamingContext context)
 		{
-			if (this.cy() != null)
-				this.cy().ownerLeaf = this;
+			if (this.GetChildren() != null)
+				this.GetChildren().ownerLeaf = this;
 		}
 
 		public override string ToString()
@@ -173,7 +173,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 			}
 		}
 
-		public override Leafs cy()
+		public override Leafs GetChildren()
 		{
 			return this.Nodes;
 		}
@@ -230,7 +230,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 			}
 		}
 
-		public override Leafs cy()
+		public override Leafs GetChildren()
 		{
 			return this.Items;
 		}

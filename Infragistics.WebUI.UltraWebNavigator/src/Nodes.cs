@@ -244,7 +244,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 			if (StartNode != null)
 				node = (Node)Next(StartNode);
 			else
-				node = (Node)this[0];
+				node = this[0];
 
 			// iterate through nodes 
 			while (node != null)

@@ -8,7 +8,7 @@ using System.Text;
 namespace Infragistics.WebUI.UltraWebNavigator
 {
 	/// <summary>
-	/// This part of the server-side rendering contains the ObjectModel0 version of the rendering 
+	/// This part of the server-side rendering contains the DHTML version of the rendering 
 	/// code for the menu.  This class handles all the DHTML rendering for the menu.
 	/// It inherits off MenuRendererBase, which in turn inherits off the NavRendererBase, which in turn inherits off the base RenderBase.
 	/// </summary>
@@ -94,7 +94,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		public override void RenderNodes()
 		{
 			int i;
-			for (i=0; i<30; i++)
+			for (i=0; i<this.levelIndex.Length; i++)
 				this.levelIndex[i] = 0;
 			
 			this.level = 0;	// top of the menu

@@ -174,7 +174,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		{
 			int i;
 			
-			for ( i=0; i<30; i++ ) 
+			for ( i=0; i<this.levelIndex.Length; i++ ) 
 				this.levelIndex[i] = 0;
 
 			Node node = this.rp.Nodes[0];		// get the root node

@@ -406,15 +406,15 @@ namespace Infragistics.WebUI.UltraWebNavigator
 			return "UltraTree Properties";
 		}
 
-		private bool firNodeExpandedEvent 		= false;
+		private bool fireNodeExpandedEvent 		= false;
 		private bool	    fireNodeChangedEvent 		= false;
 		private bool	    fireNodeClickedEvent 		= false;
 		private bool				fireMenuItemClickedEvent 	= false;
 
 		internal bool FireNodeExpandedEvent
 		{
-			get { return this.firNodeExpandedEvent; }
-			set { this.firNodeExpandedEvent = value; }
+			get { return this.fireNodeExpandedEvent; }
+			set { this.fireNodeExpandedEvent = value; }
 		}
 		internal bool FireNodeChangedEvent
 		{
@@ -563,9 +563,8 @@ namespace Infragistics.WebUI.UltraWebNavigator
 							break;
 					}
 				}
-				catch (Exception e)
+				catch (Exception)
 				{
-					string s = e.Message;
 				}				
 			}
 
@@ -845,7 +844,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 
 		protected bool ShouldSerializeIndentation()
 		{
-			if (this.Indentation == 20)
+			if (this.Indentation == DEFAULT_INDENTATION)
 				return false;
 			else
 				return true;

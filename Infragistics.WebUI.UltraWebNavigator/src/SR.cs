@@ -15,14 +15,14 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		#region Singleton implementation
 
 		private static LocalizedStrings		instance		= null;
-		private ResourceManager			resin			= null;
+		private ResourceManager			resourceManager			= null;
 
 		private LocalizedStrings()
 		{
 			string strRes = "Infragistics.WebUI.UltraWebNavigator.Strings";
 			Assembly assem = this.GetType().Assembly;
 
-			resin = new ResourceManager(strRes, assem);
+			resourceManager = new ResourceManager(strRes, assem);
 		}
 
 		private static LocalizedStrings GetLoader()
@@ -89,7 +89,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 			if (loader == null)
 				return null;
 
-			string		res	= loader.resin.GetString(name, culture);
+			string		res	= loader.resourceManager.GetString(name, culture);
 
 			if (p != null && p.Length > 0)
 			{

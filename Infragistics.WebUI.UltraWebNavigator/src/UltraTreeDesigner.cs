@@ -144,8 +144,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		#region GetDesignTimeHtml
 		public override string GetDesignTimeHtml()
 		{
-			string name = null;
-			name =this.Component.Site.Name;
+			string name = this.Component.Site.Name;
 			if (this.Component is UltraWebTree) 
 			{
 				UltraWebTree ultraTree = (UltraWebTree)this.Component;
@@ -193,9 +192,8 @@ namespace Infragistics.WebUI.UltraWebNavigator
 						hw.Flush();
 						stream.Flush();
 					}
-					catch (Exception ex)
+					catch (Exception)
 					{
-						string str = ex.Message;
 					}
 					//Get the content of the memory Stream
 					stream.Seek(0,SeekOrigin.Begin);	
@@ -241,9 +239,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 						stream = new MemoryStream();
 						sw = new StreamWriter(stream);
 						hw = new HtmlTextWriter(sw);
-						NavRendererBase render = null;
-
-						render = new RenderDHTMLMenu(ultraMenu.RenderPropsMenu);					
+						NavRendererBase render = new RenderDHTMLMenu(ultraMenu.RenderPropsMenu);					
 						ultraMenu.RenderPropsMenu.DesignMode = true;
 						ultraMenu.RenderPropsMenu.Style.Reset();
 						ultraMenu.RenderPropsMenu.Style.CopyFrom(ultraMenu.ControlStyle);
@@ -255,9 +251,8 @@ namespace Infragistics.WebUI.UltraWebNavigator
 						hw.Flush();
 						stream.Flush();
 					}
-					catch (Exception ex)
+					catch (Exception)
 					{
-						string str = ex.Message;
 					}
 					//Get the content of the memory Stream
 					stream.Seek(0,SeekOrigin.Begin);	
@@ -289,7 +284,6 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		public override bool EditComponent(ITypeDescriptorContext desc , object o)
 		{
 			UltraWebTree tree = (UltraWebTree)o;
-			string fileUrl = tree.FileUrl;       
 			return true;
 		}
 #endregion EditComponent

@@ -289,7 +289,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 				int i;
 				if (leafs == null || !int.TryParse(part, out i) || (leaf = leafs.index(i - 1)) == null)
 					return null;
-				leafs = leaf.cy();
+				leafs = leaf.GetChildren();
 			}
 			return leaf;
 		}

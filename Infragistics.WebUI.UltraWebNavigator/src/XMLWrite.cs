@@ -21,9 +21,6 @@ namespace Infragistics.WebUI.UltraWebNavigator
 
 		public void WriteXmlFile( bool bWriteStyles, bool bWriteNodes, string filename, ProjectProps pp, RenderProps rp)
 		{
-			string sFilename;
-			sFilename = filename;
-
 			//Xmldocument is the file that has the structure that we will loop through and write
 			// to an xmlfile
 			XmlDocument rootDoc = new XmlDocument();
@@ -35,7 +32,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 			try
 			{
 
-				xmlWrite = new XmlTextWriter(sFilename,null);
+				xmlWrite = new XmlTextWriter(filename,null);
 			
 
 				// Here we are creating a document node.  This particular node is how we specify
@@ -358,7 +355,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 				// write out chilren child nodes
 				if (currLeaf.FirstLeaf != null)
 				{
-					WriteLeafs(currLeaf.cy(), styles, levels, leafNode, xmlDoc, bIsMenu);
+					WriteLeafs(currLeaf.GetChildren(), styles, levels, leafNode, xmlDoc, bIsMenu);
 				}
 			} // end for
 		}
@@ -655,7 +652,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 			for (int i = 0; i < levels.Count; i++)
 			{
 				// get the level
-				Level curLevel = (Level)levels[i];
+				Level curLevel = levels[i];
 		
 				if ( ! curLevel.IsNull() )
 				{ 

@@ -103,7 +103,6 @@ namespace Infragistics.WebUI.UltraWebNavigator
 			}
 			catch (Exception e)
 			{
-				string s = e.Message;
 				throw e;
 			}
 
@@ -142,7 +141,6 @@ namespace Infragistics.WebUI.UltraWebNavigator
 			}
 			catch (Exception e)
 			{
-				string s = e.Message;
 				throw e;
 			}
 
@@ -155,10 +153,8 @@ namespace Infragistics.WebUI.UltraWebNavigator
 								 ProjectProps pp, 
 								 RenderProps rp )
 		{
-			string sXmlDocumentFname = filename;
-			
 			XmlDocument xmlDoc = new XmlDocument();
-			XmlTextReader xtr = new XmlTextReader( sXmlDocumentFname );
+			XmlTextReader xtr = new XmlTextReader( filename );
 			xtr.XmlResolver = null;
 			try
 			{
@@ -291,11 +287,11 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		
 		public void ParseNodes( Nodes nodes, XmlNode xmlNodes )
 		{
-			ParseLeafs( (Leafs) nodes, xmlNodes, false );
+			ParseLeafs( nodes, xmlNodes, false );
 		}
 		public void ParseItems( Items nodes, XmlNode xmlNodes )
 		{
-			ParseLeafs( (Leafs) nodes, xmlNodes, true );
+			ParseLeafs( nodes, xmlNodes, true );
 		}
 		public void ParseLeafs( Leafs nodes, XmlNode xmlNodes, bool bIsMenu )
 		{
@@ -664,7 +660,6 @@ namespace Infragistics.WebUI.UltraWebNavigator
 			}
 			catch ( Exception e )
 			{
-				string s = e.Message;
 				if ( xmlSource != null )
 					xmlSource.Close();
 				throw e;

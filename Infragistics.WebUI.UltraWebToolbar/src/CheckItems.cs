@@ -51,7 +51,7 @@ namespace Infragistics.WebUI.UltraWebToolbar
         public TBarButton Add(TBarButton button)
         {
             this.InnerList.Add(button);
-            button.z = this.Parent;
+            button.parent = this.Parent;
             return button;
         }
 
@@ -91,8 +91,8 @@ namespace Infragistics.WebUI.UltraWebToolbar
 
         protected override void OnInsertComplete(int index, object o)
         {
-            TBObject buttony = ((TBObject)o);
-            buttony.z = this.Parent;
+            TBObject button = ((TBObject)o);
+            button.parent = this.Parent;
         }
 
         void ISerializable.GetObjectData(SerializationInfo info, StreamingContext context)
@@ -116,7 +116,7 @@ namespace Infragistics.WebUI.UltraWebToolbar
 
             for (int i = 0; i < this.Count; i++)
             {
-                this[i].z = this.Parent;
+                this[i].parent = this.Parent;
                 if (this[i].Selected)
                 {
                     _group.SelectedButton = this[i];

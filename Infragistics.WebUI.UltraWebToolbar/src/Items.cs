@@ -26,14 +26,14 @@ namespace Infragistics.WebUI.UltraWebToolbar
 
 		private Items(SerializationInfo info, StreamingContext context) 
 		{
-			SerializationEntry enum1 ;
+			SerializationEntry entry ;
 
 			
-			SerializationInfoEnumerator enum2 = info.GetEnumerator();
-			while(enum2.MoveNext())
+			SerializationInfoEnumerator e = info.GetEnumerator();
+			while(e.MoveNext())
 			{
-				enum1 = enum2.Current;
-				this.AddDeserialized(enum1.Value);
+				entry = e.Current;
+				this.AddDeserialized(entry.Value);
 			}
 
 		}

@@ -277,17 +277,17 @@ namespace Infragistics.WebUI.UltraWebToolbar
 			w(" NAME=\"" + props.Toolbar.ID + "_" + tbt.ID + "\" ");
 			if( String.Compare(style, "NONE", true) != 0 )
                 w(" class= \"" + style + "\" ");							
-			if( tbt.ToolTip3 != null )
+			if( tbt.toolTip != null )
 			{
 				w(" TITLE = \"");
-				w(tbt.ToolTip3.ToString());
+				w(tbt.toolTip.ToString());
 				w("\" ");
 			}
 			
-			if( tbt.Text3 != null && tbt.TextMode != TextBoxMode.MultiLine ) 
+			if( tbt.text != null && tbt.TextMode != TextBoxMode.MultiLine ) 
 			{
 				w(" value= \"");
-				w(HttpUtility.HtmlEncode(tbt.Text3));			
+				w(HttpUtility.HtmlEncode(tbt.text));			
 				w("\"");
 			}
 			
@@ -295,7 +295,7 @@ namespace Infragistics.WebUI.UltraWebToolbar
 
 			// This is just to write off the multiline textbox tag
 			if( tbt.TextMode == TextBoxMode.MultiLine )
-				wl(HttpUtility.HtmlEncode(tbt.Text3) + "</TEXTAREA>");			
+				wl(HttpUtility.HtmlEncode(tbt.text) + "</TEXTAREA>");			
 			wl("");
 		
 			outdent();
@@ -475,8 +475,7 @@ namespace Infragistics.WebUI.UltraWebToolbar
 		internal void RenderSeparator( Items items, int ind )
 		{
 
-			TBSeparator  tbs = new TBSeparator();			
-			tbs=(TBSeparator)items[ind];
+			TBSeparator  tbs=(TBSeparator)items[ind];
 		
 			// if the customized image is null or blank then just draw 
 			// the separators
@@ -539,10 +538,10 @@ namespace Infragistics.WebUI.UltraWebToolbar
 			w("\" id=\"" + props.Toolbar.ID + "_" + tb.ID + "\" ");
 
 
-			if( tb.ToolTip2 != null )
+			if( tb.toolTip != null )
 			{
 				w(" TITLE = \"");
-				w(tb.ToolTip2);
+				w(tb.toolTip);
 				wl("\"> ");
 			}
 			

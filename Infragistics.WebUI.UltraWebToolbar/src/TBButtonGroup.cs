@@ -194,19 +194,19 @@ namespace Infragistics.WebUI.UltraWebToolbar
             }
         }
 
-        internal override string GetDefaultStyleCss(string c)
+        internal override string GetDefaultStyleCss(string sep)
         {
-            return (this.HasDefaultStyle && (!(this.DefaultStyle.CssClass != null && this.DefaultStyle.CssClass.Length > 0))) ? RendererBase.writeStyles(this.DefaultStyle, c) : "";
+            return (this.HasDefaultStyle && (!(this.DefaultStyle.CssClass != null && this.DefaultStyle.CssClass.Length > 0))) ? RendererBase.writeStyles(this.DefaultStyle, sep) : "";
         }
 
-        internal override string GetSelectedStyleCss(string c)
+        internal override string GetSelectedStyleCss(string sep)
         {
-            return (this.HasSelectedStyle && (!(this.SelectedStyle.CssClass != null && this.SelectedStyle.CssClass.Length > 0))) ? RendererBase.writeStyles(this.SelectedStyle, c) : "";
+            return (this.HasSelectedStyle && (!(this.SelectedStyle.CssClass != null && this.SelectedStyle.CssClass.Length > 0))) ? RendererBase.writeStyles(this.SelectedStyle, sep) : "";
         }
 
-        internal override string GetHoverStyleCss(string a)
+        internal override string GetHoverStyleCss(string sep)
         {
-            return this.HasHoverStyle && (!(this.HoverStyle.CssClass != null && this.HoverStyle.CssClass.Length > 0)) ? RendererBase.writeStyles(this.HoverStyle, a) : "";
+            return this.HasHoverStyle && (!(this.HoverStyle.CssClass != null && this.HoverStyle.CssClass.Length > 0)) ? RendererBase.writeStyles(this.HoverStyle, sep) : "";
         }
 
         internal override string GetDefaultCssClassName()
@@ -216,11 +216,11 @@ namespace Infragistics.WebUI.UltraWebToolbar
             {
                 //We want to create the UNIQUE identifier for
                 //our custom css.
-                UltraWebToolbar a = (UltraWebToolbar)this.Parent;
-                return a.ID + a.Items.Index(this) + "def";
+                UltraWebToolbar toolbar = (UltraWebToolbar)this.Parent;
+                return toolbar.ID + toolbar.Items.Index(this) + "def";
             }
 
-            return ((UltraWebToolbar)(this.Parent)).R();
+            return ((UltraWebToolbar)(this.Parent)).DefaultStyleName;
         }
 
         internal override string GetHoverCssClassName()
@@ -229,11 +229,11 @@ namespace Infragistics.WebUI.UltraWebToolbar
             {
                 //We want to create the UNIQUE identifier for
                 //our custom css.
-                UltraWebToolbar a = (UltraWebToolbar)this.Parent;
-                return a.ID + a.Items.Index(this) + "hov";
+                UltraWebToolbar toolbar = (UltraWebToolbar)this.Parent;
+                return toolbar.ID + toolbar.Items.Index(this) + "hov";
             }
 
-            return ((UltraWebToolbar)(this.Parent)).S();
+            return ((UltraWebToolbar)(this.Parent)).HoverStyleName;
         }
 
         internal override string GetSelectedCssClassName()
@@ -242,11 +242,11 @@ namespace Infragistics.WebUI.UltraWebToolbar
             {
                 //We want to create the UNIQUE identifier for
                 //our custom css.
-                UltraWebToolbar a = (UltraWebToolbar)this.Parent;
-                return a.ID + a.Items.Index(this) + "sel";
+                UltraWebToolbar toolbar = (UltraWebToolbar)this.Parent;
+                return toolbar.ID + toolbar.Items.Index(this) + "sel";
             }
 
-            return ((UltraWebToolbar)(this.Parent)).T();
+            return ((UltraWebToolbar)(this.Parent)).SelectedStyleName;
         }
 
         public override string ToString()

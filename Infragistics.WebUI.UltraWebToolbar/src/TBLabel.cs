@@ -21,10 +21,10 @@ namespace Infragistics.WebUI.UltraWebToolbar
 	[Serializable()]
 	public class TBLabel : TBObject, ISerializable
 	{
-		internal string Text2;
-		internal string Image2;
-		internal string ToolTip2;
-		internal System.Web.UI.WebControls.ImageAlign ImageAlign2;
+		internal string text;
+		internal string image;
+		internal string toolTip;
+		internal System.Web.UI.WebControls.ImageAlign imageAlign;
 		internal Style defaultStyle = new Style();
 		internal object tag = null;
 
@@ -34,9 +34,9 @@ namespace Infragistics.WebUI.UltraWebToolbar
 		/// </summary>
 		public TBLabel()
 		{
-			Text2 = "Label";
-			ToolTip2 = null;
-			ImageAlign2 = System.Web.UI.WebControls.ImageAlign.Left;
+			text = "Label";
+			toolTip = null;
+			imageAlign = System.Web.UI.WebControls.ImageAlign.Left;
 		}
 
 		/// <summary>
@@ -46,10 +46,10 @@ namespace Infragistics.WebUI.UltraWebToolbar
 		/// <param name="Text">The text of the label.</param>
 		public TBLabel(string Text)
 		{
-			Text2 = Text;
-			Image2 = null;
-			ToolTip2 = null;
-			ImageAlign2 = System.Web.UI.WebControls.ImageAlign.Left;
+			text = Text;
+			image = null;
+			toolTip = null;
+			imageAlign = System.Web.UI.WebControls.ImageAlign.Left;
 		}
 
 		#region Serializers
@@ -117,11 +117,11 @@ namespace Infragistics.WebUI.UltraWebToolbar
 		{
 			get
 			{
-				return Text2;
+				return text;
 			}
 			set
 			{
-				Text2 = value;
+				text = value;
 			}
 		}
 
@@ -130,11 +130,11 @@ namespace Infragistics.WebUI.UltraWebToolbar
 		{
 			get
 			{
-				return Image2;
+				return image;
 			}
 			set
 			{
-				Image2 = value;
+				image = value;
 			}
 		}
 
@@ -188,12 +188,12 @@ namespace Infragistics.WebUI.UltraWebToolbar
 				}
 				else
 				{
-					return ((System.Web.UI.Control)t).ID + t.Items.Index(this) + "def";
+					return t.ID + t.Items.Index(this) + "def";
 				}
 			}
 			else
 			{
-				return ((UltraWebToolbar)Parent).R();
+				return ((UltraWebToolbar)Parent).DefaultStyleName;
 			}
 		}
 
@@ -229,11 +229,11 @@ namespace Infragistics.WebUI.UltraWebToolbar
 		{
 			get
 			{
-				return ToolTip2;
+				return toolTip;
 			}
 			set
 			{
-				ToolTip2 = value;
+				toolTip = value;
 			}
 		}
 
@@ -244,11 +244,11 @@ namespace Infragistics.WebUI.UltraWebToolbar
 		{
 			get
 			{
-				return ImageAlign2;
+				return imageAlign;
 			}
 			set
 			{
-				ImageAlign2 = value;
+				imageAlign = value;
 			}
 		}
 

@@ -11,7 +11,7 @@ namespace Infragistics.WebUI.UltraWebToolbar
 	[Serializable()]
 	public abstract class TBObject
 	{
-		internal object z = null;
+		internal object parent = null;
 		private string id = null;
 
 		protected TBObject()
@@ -31,8 +31,8 @@ namespace Infragistics.WebUI.UltraWebToolbar
 		[System.ComponentModel.Browsable(false)]
 		public object Parent
 		{
-			get { return this.z; }
-			set { this.z = value; }
+			get { return this.parent; }
+			set { this.parent = value; }
 		}
 
 		public string ID
@@ -107,8 +107,8 @@ namespace Infragistics.WebUI.UltraWebToolbar
 namespace Infragistics.WebUI.Shared
 {
 	/// <summary>The lookup table that TBarButton's deserialization fills once.</summary>
-	internal class ah
+	internal class DeserializationTables
 	{
-		internal static System.Collections.Hashtable fv;
+		internal static System.Collections.Hashtable TBarButtonProperties;
 	}
 }

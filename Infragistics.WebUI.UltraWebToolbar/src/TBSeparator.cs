@@ -18,7 +18,7 @@ namespace Infragistics.WebUI.UltraWebToolbar
 	[Serializable()]
 	public class TBSeparator : TBObject, ISerializable
 	{
-		internal string Image3 = null;
+		internal string image = null;
 
 		/// <summary>
 		/// Initializes a new instance of the TBSeparator
@@ -72,11 +72,11 @@ namespace Infragistics.WebUI.UltraWebToolbar
 		{
 			get
 			{
-				return Image3;
+				return image;
 			}
 			set
 			{
-				Image3 = value;
+				image = value;
 			}
 		}
 

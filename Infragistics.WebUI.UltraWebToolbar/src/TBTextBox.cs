@@ -16,10 +16,10 @@ namespace Infragistics.WebUI.UltraWebToolbar
 	[Serializable()]
 	public class TBTextBox : TBObject, ISerializable
 	{
-		internal string Text3;
-		internal int MaxLength2;
-		internal string ToolTip3;
-		internal System.Web.UI.WebControls.TextBoxMode TextMode2;
+		internal string text;
+		internal int maxLength;
+		internal string toolTip;
+		internal System.Web.UI.WebControls.TextBoxMode textMode;
 		private int columns;
 		private int rows;
 		internal Style defaultStyle = new Style();
@@ -31,11 +31,11 @@ namespace Infragistics.WebUI.UltraWebToolbar
 		{
 			this.rows = 0;
 			this.columns = 20;
-			MaxLength2 = 20;
-			TextMode2 = System.Web.UI.WebControls.TextBoxMode.SingleLine;
+			maxLength = 20;
+			textMode = System.Web.UI.WebControls.TextBoxMode.SingleLine;
 			defaultStyle.CssClass = "NONE";
-			Text3 = "";
-			ToolTip3 = "";
+			text = "";
+			toolTip = "";
 		}
 
 		#region Serializers
@@ -113,12 +113,12 @@ namespace Infragistics.WebUI.UltraWebToolbar
 				}
 				else
 				{
-					return ((System.Web.UI.Control)t).ID + t.Items.Index(this) + "def";
+					return t.ID + t.Items.Index(this) + "def";
 				}
 			}
 			else
 			{
-				return t.R();
+				return t.DefaultStyleName;
 			}
 		}
 
@@ -165,11 +165,11 @@ namespace Infragistics.WebUI.UltraWebToolbar
 		{
 			get
 			{
-				return Text3;
+				return text;
 			}
 			set
 			{
-				Text3 = value;
+				text = value;
 			}
 		}
 
@@ -178,12 +178,12 @@ namespace Infragistics.WebUI.UltraWebToolbar
 		{
 			get
 			{
-				return TextMode2;
+				return textMode;
 			}
 
 			set
 			{
-				TextMode2 = value;
+				textMode = value;
 			}
 		}
 
@@ -195,11 +195,11 @@ namespace Infragistics.WebUI.UltraWebToolbar
 		{
 			get
 			{
-				return MaxLength2;
+				return maxLength;
 			}
 			set
 			{
-				MaxLength2 = value;
+				maxLength = value;
 			}
 		}
 
@@ -208,11 +208,11 @@ namespace Infragistics.WebUI.UltraWebToolbar
 		{
 			get
 			{
-				return ToolTip3;
+				return toolTip;
 			}
 			set
 			{
-				ToolTip3 = value;
+				toolTip = value;
 			}
 		}
 
@@ -262,7 +262,7 @@ namespace Infragistics.WebUI.UltraWebToolbar
 		public System.Object Clone()
 		{
 			TBTextBox myTBTextBox = new TBTextBox();
-			myTBTextBox.ToolTip3 = ToolTip3;
+			myTBTextBox.toolTip = toolTip;
 			myTBTextBox.TextMode = TextMode;
 			myTBTextBox.Columns = Columns;
 			myTBTextBox.Rows = Rows;

@@ -21,7 +21,7 @@ namespace Infragistics.WebUI.UltraWebToolbar
             SerializationInfoEnumerator e = info.GetEnumerator();
             SerializationEntry entry;
 
-            if (ah.fv == null)
+            if (DeserializationTables.TBarButtonProperties == null)
             {
                 Hashtable h = new Hashtable(30, 0.5f);
 
@@ -40,7 +40,7 @@ namespace Infragistics.WebUI.UltraWebToolbar
                 h.Add("Text", 12);
                 h.Add("ToggleButton", 13);
                 h.Add("ToolTip", 14);
-                ah.fv = h;
+                DeserializationTables.TBarButtonProperties = h;
             }
 
             while (e.MoveNext())
@@ -51,7 +51,7 @@ namespace Infragistics.WebUI.UltraWebToolbar
 
                 if (name != null)
                 {
-                    idx = ah.fv[idx];
+                    idx = DeserializationTables.TBarButtonProperties[idx];
                     if (idx != null)
                     {
                         switch ((int)idx)
@@ -192,11 +192,11 @@ namespace Infragistics.WebUI.UltraWebToolbar
             {
                 if (this.Parent is TBButtonGroup)
                 {
-                    TBButtonGroup a = (TBButtonGroup)this.Parent;
+                    TBButtonGroup group = (TBButtonGroup)this.Parent;
 
                     if (value == true)
                     {
-                        a.SelectedButton = this;
+                        group.SelectedButton = this;
                     }
                 }
                 else
@@ -376,7 +376,7 @@ namespace Infragistics.WebUI.UltraWebToolbar
         {
             get
             {
-                if (((this.defaultStyle == null)))
+                if (this.defaultStyle == null)
                 {
                     this.defaultStyle = new Style();
                 }
@@ -396,7 +396,7 @@ namespace Infragistics.WebUI.UltraWebToolbar
         {
             get
             {
-                if (((this.hoverStyle == null)))
+                if (this.hoverStyle == null)
                 {
                     this.hoverStyle = new Style();
                 }
@@ -415,7 +415,7 @@ namespace Infragistics.WebUI.UltraWebToolbar
         {
             get
             {
-                if (((this.selectedStyle == null)))
+                if (this.selectedStyle == null)
                 {
                     this.selectedStyle = new Style();
                 }
@@ -473,22 +473,22 @@ namespace Infragistics.WebUI.UltraWebToolbar
                 {
                     //We want to create the UNIQUE identifier for
                     //our custom css.
-                    UltraWebToolbar a;
+                    UltraWebToolbar toolbar;
                     if (this.Parent is TBButtonGroup)
                     {
                         TBButtonGroup tbGroup = (TBButtonGroup)this.Parent;
-                        a = (UltraWebToolbar)tbGroup.Parent;
-                        return a.ID + a.Items.Index(tbGroup) + tbGroup.Buttons.Index(this) + "def";
+                        toolbar = (UltraWebToolbar)tbGroup.Parent;
+                        return toolbar.ID + toolbar.Items.Index(tbGroup) + tbGroup.Buttons.Index(this) + "def";
                     }
-                    a = (UltraWebToolbar)this.Parent;
-                    return a.ID + a.Items.Index(this) + "def";
+                    toolbar = (UltraWebToolbar)this.Parent;
+                    return toolbar.ID + toolbar.Items.Index(this) + "def";
                 }
             }
             if (this.Parent is TBButtonGroup)
             {
                 return ((TBButtonGroup)this.Parent).GetDefaultCssClassName();
             }
-            return ((UltraWebToolbar)this.Parent).R();
+            return ((UltraWebToolbar)this.Parent).DefaultStyleName;
         }
 
         internal override string GetHoverCssClassName()
@@ -502,15 +502,15 @@ namespace Infragistics.WebUI.UltraWebToolbar
                 {
                     //We want to create the UNIQUE identifier for
                     //our custom css.
-                    UltraWebToolbar a;
+                    UltraWebToolbar toolbar;
                     if (this.Parent is TBButtonGroup)
                     {
                         TBButtonGroup tbGroup = (TBButtonGroup)this.Parent;
-                        a = (UltraWebToolbar)tbGroup.Parent;
-                        return a.ID + a.Items.Index(tbGroup) + tbGroup.Buttons.Index(this) + "hov";
+                        toolbar = (UltraWebToolbar)tbGroup.Parent;
+                        return toolbar.ID + toolbar.Items.Index(tbGroup) + tbGroup.Buttons.Index(this) + "hov";
                     }
-                    a = (UltraWebToolbar)this.Parent;
-                    return a.ID + a.Items.Index(this) + "hov";
+                    toolbar = (UltraWebToolbar)this.Parent;
+                    return toolbar.ID + toolbar.Items.Index(this) + "hov";
                 }
 
             }
@@ -518,7 +518,7 @@ namespace Infragistics.WebUI.UltraWebToolbar
             {
                 return ((TBButtonGroup)this.Parent).GetHoverCssClassName();
             }
-            return ((UltraWebToolbar)this.Parent).S();
+            return ((UltraWebToolbar)this.Parent).HoverStyleName;
         }
 
         internal override string GetSelectedCssClassName()
@@ -532,37 +532,37 @@ namespace Infragistics.WebUI.UltraWebToolbar
                 {
                     //We want to create the UNIQUE identifier for
                     //our custom css.
-                    UltraWebToolbar a;
+                    UltraWebToolbar toolbar;
                     if (this.Parent is TBButtonGroup)
                     {
                         TBButtonGroup tbGroup = (TBButtonGroup)this.Parent;
-                        a = (UltraWebToolbar)tbGroup.Parent;
-                        return a.ID + a.Items.Index(tbGroup) + tbGroup.Buttons.Index(this) + "sel";
+                        toolbar = (UltraWebToolbar)tbGroup.Parent;
+                        return toolbar.ID + toolbar.Items.Index(tbGroup) + tbGroup.Buttons.Index(this) + "sel";
                     }
-                    a = (UltraWebToolbar)this.Parent;
-                    return a.ID + a.Items.Index(this) + "sel";
+                    toolbar = (UltraWebToolbar)this.Parent;
+                    return toolbar.ID + toolbar.Items.Index(this) + "sel";
                 }
             }
             if (this.Parent is TBButtonGroup)
             {
                 return ((TBButtonGroup)this.Parent).GetSelectedCssClassName();
             }
-            return ((UltraWebToolbar)this.Parent).T();
+            return ((UltraWebToolbar)this.Parent).SelectedStyleName;
         }
 
-        internal override string GetDefaultStyleCss(string c)
+        internal override string GetDefaultStyleCss(string sep)
         {
-            return (this.HasDefaultStyle && (!(this.DefaultStyle.CssClass != null && this.DefaultStyle.CssClass.Length > 0))) ? RendererBase.writeStyles(this.DefaultStyle, c) : "";
+            return (this.HasDefaultStyle && (!(this.DefaultStyle.CssClass != null && this.DefaultStyle.CssClass.Length > 0))) ? RendererBase.writeStyles(this.DefaultStyle, sep) : "";
         }
 
-        internal override string GetSelectedStyleCss(string c)
+        internal override string GetSelectedStyleCss(string sep)
         {
-            return (this.HasSelectedStyle && (!(this.SelectedStyle.CssClass != null && this.SelectedStyle.CssClass.Length > 0))) ? RendererBase.writeStyles(this.SelectedStyle, c) : "";
+            return (this.HasSelectedStyle && (!(this.SelectedStyle.CssClass != null && this.SelectedStyle.CssClass.Length > 0))) ? RendererBase.writeStyles(this.SelectedStyle, sep) : "";
         }
 
-        internal override string GetHoverStyleCss(string a)
+        internal override string GetHoverStyleCss(string sep)
         {
-            return this.HasHoverStyle && (!(this.HoverStyle.CssClass != null && this.HoverStyle.CssClass.Length > 0)) ? RendererBase.writeStyles(this.HoverStyle, a) : "";
+            return this.HasHoverStyle && (!(this.HoverStyle.CssClass != null && this.HoverStyle.CssClass.Length > 0)) ? RendererBase.writeStyles(this.HoverStyle, sep) : "";
         }
 
         public new object Clone()

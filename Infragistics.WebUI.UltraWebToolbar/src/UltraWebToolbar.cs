@@ -118,11 +118,6 @@ namespace Infragistics.WebUI.UltraWebToolbar
 			set { this.movableImage = value; }
 		}
 
-		// the toolbar's default, hover and selected classes: what an item without a style of its own takes
-		internal string R() { return this.DefaultStyleName; }
-		internal string S() { return this.HoverStyleName; }
-		internal string T() { return this.SelectedStyleName; }
-
 		// items added by the page parser arrive without a parent and ID; custom controls join the control tree
 		private void AttachItems()
 		{

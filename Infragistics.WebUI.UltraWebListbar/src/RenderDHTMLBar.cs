@@ -25,13 +25,13 @@ namespace Infragistics.WebUI.UltraWebListbar
 		/// </summary>
 		public override string RenderGeneralJavaScript()
 		{
-			StringBuilder cs1 = new System.Text.StringBuilder();
-			cs1.Append(" ");
-			cs1.Append(this.newLine);
-			cs1.Append("<script Language=\"javascript\" src=\"");
-			cs1.Append(this.rp.jsFilePath + "\">");
-			cs1.Append("</script>\r\n");
-			return cs1.ToString(); 
+			StringBuilder strBuilder = new System.Text.StringBuilder();
+			strBuilder.Append(" ");
+			strBuilder.Append(this.newLine);
+			strBuilder.Append("<script Language=\"javascript\" src=\"");
+			strBuilder.Append(this.rp.jsFilePath + "\">");
+			strBuilder.Append("</script>\r\n");
+			return strBuilder.ToString(); 
 		
 		}
 		
@@ -40,14 +40,14 @@ namespace Infragistics.WebUI.UltraWebListbar
 		/// </summary>
 		public override string RenderSpecificJavaScript()
 		{
-			string cs0 = "";
-			cs0 += "<script Language=\"javascript\"> <!--" + this.newLine;
+			string strScript = "";
+			strScript += "<script Language=\"javascript\"> <!--" + this.newLine;
 			
-			cs0 +=  "\tvar " + this.rp.UltraWebListbar.ID + "UniqueID = \"" + this.rp.UltraWebListbar.UniqueID +"\";" + this.newLine;
+			strScript +=  "\tvar " + this.rp.UltraWebListbar.ID + "UniqueID = \"" + this.rp.UltraWebListbar.UniqueID +"\";" + this.newLine;
 			
-			cs0 += "--> " + this.newLine + "</script>" + this.newLine;
+			strScript += "--> " + this.newLine + "</script>" + this.newLine;
 			
-			return cs0;
+			return strScript;
 		}
 
 		/// <summary>

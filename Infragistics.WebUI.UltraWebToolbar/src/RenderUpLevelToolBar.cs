@@ -280,7 +280,7 @@ namespace Infragistics.WebUI.UltraWebToolbar
 			if( tbt.toolTip != null )
 			{
 				w(" TITLE = \"");
-				w(tbt.toolTip.ToString());
+				w(tbt.toolTip);
 				w("\" ");
 			}
 			
